@@ -828,9 +828,9 @@ namespace Data_Arranger
                         string endAddress = this.GetCellAddress(accountRow, endColumn);
                         string startAddress = this.GetCellAddress(accountRow, startColumn);
                         // Example with Balance Sheet, account row 5, start in column D and end in
-                        // column F: "=((F5/D5)-1)/2.5".
+                        // column F: "=((F5/(D5))-1)/2.5".
                         this.activeworksheet.Cells.set__Default(firstRow + accountOffset, firstColumn + pairIndex + 1, 
-                            (object)("=((" + endAddress + endAnnualize + "/" + startAddress + startAnnualize + ")-1)/" + duration.ToString()));
+                            (object)("=((" + endAddress + endAnnualize + "/(" + startAddress + startAnnualize + "))-1)/" + duration.ToString()));
                         this.activeworksheet.Cells.get__Default(firstRow + accountOffset, firstColumn + pairIndex + 1).NumberFormat = "0.00%";
                     }
                     ++accountOffset;
@@ -971,10 +971,10 @@ namespace Data_Arranger
                         string endAddress = this.GetCellAddress(accountRow, endColumn);
                         string startAddress = this.GetCellAddress(accountRow, startColumn);
                         // Example with Balance Sheet, row 5, start in D and end in F, duration
-                        // 2.5: "=(F5/D5)^(1/2.5)-1".
+                        // 2.5: "=(F5/(D5))^(1/2.5)-1".
                         this.activeworksheet.Cells.set__Default(firstRow + accountOffset,
                             firstColumn + pairIndex + 1,
-                            (object)("=(" + endAddress + endAnnualize + "/" + startAddress + startAnnualize + ")^(1/" + duration.ToString() + ")-1"));
+                            (object)("=(" + endAddress + endAnnualize + "/(" + startAddress + startAnnualize + "))^(1/" + duration.ToString() + ")-1"));
                         this.activeworksheet.Cells.get__Default(firstRow + accountOffset,
                             firstColumn + pairIndex + 1).NumberFormat = "0.00%";
                     }

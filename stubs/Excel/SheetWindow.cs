@@ -49,7 +49,6 @@ namespace Microsoft.Office.Interop.Excel
             Controls.Add(charts);
 
             sheet.Changed += Redraw;
-            Activated += (s, e) => Redraw();
         }
 
         private void Redraw()

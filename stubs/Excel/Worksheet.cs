@@ -97,7 +97,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public ChartObject Add(double Left, double Top, double Width, double Height)
         {
-            ChartObject chartObject = new ChartObject();
+            ChartObject chartObject = new ChartObject(sheet);
             sheet.Charts.Add(chartObject);
             sheet.OnChanged();
             return chartObject;
@@ -106,15 +106,30 @@ namespace Microsoft.Office.Interop.Excel
 
     public class ChartObject
     {
-        public Chart Chart { get; } = new Chart();
+        internal ChartObject(Worksheet sheet) { Chart = new Chart(sheet); }
+
+        public Chart Chart { get; }
     }
 
     public class Chart
     {
-        public XlChartType ChartType { get; set; }
+        private readonly Worksheet sheet;
+        private XlChartType chartType;
+
+        internal Chart(Worksheet sheet) { this.sheet = sheet; }
+
+        public XlChartType ChartType
+        {
+            get { return chartType; }
+            set { chartType = value; sheet.OnChanged(); }
+        }
 
         internal Range Source { get; private set; }
 
-        public void SetSourceData(Range Source) { this.Source = Source; }
+        public void SetSourceData(Range Source)
+        {
+            this.Source = Source;
+            sheet.OnChanged();
+        }
     }
 }

@@ -46,5 +46,76 @@ namespace Data_Arranger.Tests
                 Assert.Equal("0.00%", sheet.Cells[7, 4].NumberFormat);
             });
         }
+    
+        private static void Select(DataGridView grid, int row)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[0];
+        }
+
+        [Fact]
+        public void ExportsCagrOfTheChosenPeriodPairs()
+        {
+            Run(sheet =>
+            {
+                SalesAndCosts(sheet);
+                CAGRCalc form = Show(new CAGRCalc());
+                Check(form, "rbCAGR");
+                Type(form, "tbDataRange", "A1:D3");
+                Click(form, "bUpdateInput");
+                Assert.Equal("F1", Text(form, "tbOutputCell"));
+                Select(Find<DataGridView>(form, "dgFrom"), 0);
+                Select(Find<DataGridView>(form, "dgTo"), 2);
+                Click(form, "bAddPeriod");
+                Click(form, "bCalcAndExport");
+
+                Assert.Equal("CAGR", Cell(sheet, 1, 6));
+                Assert.Equal("2019-2021", Cell(sheet, 1, 7));
+                Assert.Equal("Sales", Cell(sheet, 2, 6));
+                Assert.Equal(0.1, (double)Cell(sheet, 2, 7), 9);
+                Assert.Equal(0.2, (double)Cell(sheet, 3, 7), 9);
+            });
+        }
+
+        [Fact]
+        public void AnnualizesQuartersOfAnIncomeStatementOnBothSides()
+        {
+            Run(sheet =>
+            {
+                Fill(sheet, 1, 1, "", "Q1 2020", "Q2 2020", "Q3 2020", "Q4 2020", "Q1 2021");
+                Fill(sheet, 2, 1, "Sales", "10", "11", "12", "13", "14");
+                CAGRCalc form = Show(new CAGRCalc());
+                Check(form, "rbAverageRate");
+                Check(form, "rbIncomeStatement");
+                Type(form, "tbDataRange", "A1:F2");
+                Click(form, "bUpdateInput");
+                Select(Find<DataGridView>(form, "dgFrom"), 0);
+                Select(Find<DataGridView>(form, "dgTo"), 4);
+                Click(form, "bAddPeriod");
+                Click(form, "bCalcAndExport");
+
+                Assert.Equal("Average Annual Growth Rate", Cell(sheet, 1, 8));
+                Assert.Equal(0.4, (double)Cell(sheet, 2, 9), 9);
+            });
+        }
+
+        [Fact]
+        public void ComparesEachQuarterWithTheSameQuarterAYearEarlier()
+        {
+            Run(sheet =>
+            {
+                Fill(sheet, 1, 1, "", "Q1 2020", "Q2 2020", "Q3 2020", "Q4 2020", "Q1 2021");
+                Fill(sheet, 2, 1, "Sales", "10", "11", "12", "13", "15");
+                CAGRCalc form = Show(new CAGRCalc());
+                Check(form, "rbParallelPeriod");
+                Type(form, "tbDataRange", "A1:F2");
+                Click(form, "bUpdateInput");
+                Click(form, "bCalcAndExport");
+
+                Assert.Equal("Compared to Parallel Period", Cell(sheet, 4, 1));
+                Assert.Equal("Q1 2021", Cell(sheet, 4, 6));
+                Assert.Null(Cell(sheet, 5, 5));
+                Assert.Equal(0.5, (double)Cell(sheet, 5, 6), 9);
+            });
+        }
     }
 }

@@ -1,0 +1,64 @@
+using System.Linq;
+using Xunit;
+using static Data_Arranger.Tests.Ui;
+
+namespace Data_Arranger.Tests
+{
+    public class BetaCalcTests
+    {
+        private static BetaCalc OpenFrom(CostOfCapitalCalc costOfCapital)
+        {
+            Click(costOfCapital, "bBetaCalculator");
+            return Show(costOfCapital.OwnedForms.OfType<BetaCalc>().Single());
+        }
+
+        [Fact]
+        public void MarketBetaFromSheetReturnsGoesBackToCostOfCapitalAndItsFullExport()
+        {
+            Run(sheet =>
+            {
+                Fill(sheet, 1, 1, "2%", "1%");
+                Fill(sheet, 2, 1, "3%", "2%");
+                Fill(sheet, 3, 1, "-2%", "-1%");
+                Fill(sheet, 4, 1, "5%", "3%");
+                CostOfCapitalCalc costOfCapital = Show(new CostOfCapitalCalc());
+                BetaCalc beta = OpenFrom(costOfCapital);
+                Type(beta, "tbDataRange", "A1:B4");
+                Click(beta, "bCalcMarketBeta");
+                Assert.Equal("1.71", Text(beta, "tbMarketBeta"));
+                Click(beta, "bReturnMarketBeta");
+
+                Assert.Equal("1.71", Text(costOfCapital, "tbBeta"));
+                Type(costOfCapital, "tbRiskFreeRate", "3%");
+                Type(costOfCapital, "tbEquityPremium", "5%");
+                Click(costOfCapital, "bCalculate");
+                Check(costOfCapital, "rbFullExport");
+                Type(costOfCapital, "tbOutputCell", "D1");
+                Click(costOfCapital, "bExport");
+                Assert.Equal("Calculation Periods:", Cell(sheet, 2, 7));
+                Assert.Equal(4.0, Cell(sheet, 2, 8));
+            });
+        }
+
+        [Fact]
+        public void CompanyBetaRelversThePeersAverageWithTheCompanysLeverage()
+        {
+            Run(sheet =>
+            {
+                CostOfCapitalCalc costOfCapital = Show(new CostOfCapitalCalc());
+                Type(costOfCapital, "tbTaxRate", "25%");
+                Type(costOfCapital, "tbEquityValue", "600");
+                Type(costOfCapital, "tbDebtValue", "400");
+                BetaCalc beta = OpenFrom(costOfCapital);
+                Assert.Equal("0.6", Text(beta, "tbEquityRatio"));
+                Type(beta, "tbPeerBetas", "0.8;1.0;1.2");
+                Click(beta, "bCalcCompanyBeta");
+                Click(beta, "bReturnCompanyBeta");
+
+                Assert.Equal("1.50", Text(costOfCapital, "tbBeta"));
+                Assert.Equal(3, beta.numberOfPeers);
+                Assert.Equal(0.4 / 0.6, beta.companyLeverage, 9);
+            });
+        }
+    }
+}

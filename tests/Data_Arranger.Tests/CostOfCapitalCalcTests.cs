@@ -1,0 +1,63 @@
+using System.Windows.Forms;
+using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
+using static Data_Arranger.Tests.Ui;
+
+namespace Data_Arranger.Tests
+{
+    public class CostOfCapitalCalcTests
+    {
+        private static CostOfCapitalCalc Calculated()
+        {
+            CostOfCapitalCalc form = Show(new CostOfCapitalCalc());
+            Type(form, "tbRiskFreeRate", "3%");
+            Type(form, "tbBeta", "1.2");
+            Type(form, "tbEquityPremium", "5");
+            Type(form, "tbSizePremium", "1%");
+            Type(form, "tbTaxRate", "0.25");
+            Type(form, "tbEquityValue", "600");
+            Type(form, "tbDebtValue", "400");
+            Type(form, "tbDebtMargin", "2%");
+            Click(form, "bCalculate");
+            return form;
+        }
+
+        [Fact]
+        public void CalculatesCostOfEquityAndWaccAndExportsThem()
+        {
+            Run(sheet =>
+            {
+                CostOfCapitalCalc form = Calculated();
+                Assert.Equal("10%", Text(form, "tbCostOfEquity"));
+                Assert.Equal("7.5%", Text(form, "tbWACC"));
+                Assert.True(Find<RadioButton>(form, "rbShortExport").Checked);
+                Type(form, "tbOutputCell", "B2");
+                Click(form, "bExport");
+
+                Assert.Equal("Cost of Equity:", Cell(sheet, 2, 2));
+                Assert.Equal(0.1, (double)Cell(sheet, 2, 3), 9);
+                Assert.Equal("WACC:", Cell(sheet, 3, 2));
+                Assert.Equal(0.075, (double)Cell(sheet, 3, 3), 9);
+            });
+        }
+
+        [Fact]
+        public void MainExportLinksTheFormulasToTheWrittenInputs()
+        {
+            Run(sheet =>
+            {
+                CostOfCapitalCalc form = Calculated();
+                Check(form, "rbMediumExport");
+                Type(form, "tbOutputCell", "A1");
+                Click(form, "bExport");
+
+                Assert.Equal("Size Premium:", Cell(sheet, 6, 1));
+                Assert.Equal("Debt Value:", Cell(sheet, 10, 1));
+                Assert.Equal(0.1, (double)Cell(sheet, 1, 2), 9);
+                Assert.Equal(0.075, (double)Cell(sheet, 2, 2), 9);
+                sheet.Cells[4, 2] = "1";
+                Assert.Equal(0.09, (double)Cell(sheet, 1, 2), 9);
+            });
+        }
+    }
+}
