@@ -231,7 +231,7 @@ namespace Data_Arranger
             values = (Array)input.Value;
             double tempD = 0;
 
-            if (input.Value == null)
+            if (input.Value == null || values.Cast<object>().All(value => value == null))
             {
                 MessageBox.Show("Error: Selected range is empty. Please select a valid range.");
                 return;
@@ -634,7 +634,7 @@ namespace Data_Arranger
                     int jumper = 0;
                     // The first bin takes every value at or below the first bin end, inclusive,
                     // scanning up from the smallest value.
-                    while (leftSideBorder >= rawData[jumper])
+                    while (jumper < rawData.Count && leftSideBorder >= rawData[jumper])
                     {
                         temp.Add(rawData[jumper]);
                         jumper++;
@@ -811,7 +811,7 @@ namespace Data_Arranger
             int jumper = 0;
             // First bin: values at or below its To, inclusive, the same rule as in Create.
             double binV = Double.Parse(dgRowTo.Cells[1].Value.ToString());
-            while (binV >= rawData[jumper])
+            while (jumper < rawData.Count && binV >= rawData[jumper])
             {
                 tempD.Add(rawData[jumper]);
                 jumper++;
@@ -835,7 +835,7 @@ namespace Data_Arranger
             {
                 tempD = new List<double>();
                 // Interior bins take values strictly below their To edge.
-                while (allBinDoubleEnds[iter - 2] > rawData[jumper])
+                while (jumper < rawData.Count && allBinDoubleEnds[iter - 2] > rawData[jumper])
                 {
                     tempD.Add(rawData[jumper]);
                     jumper++;

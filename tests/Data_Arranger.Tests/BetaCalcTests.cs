@@ -41,7 +41,7 @@ namespace Data_Arranger.Tests
         }
 
         [Fact]
-        public void CompanyBetaRelversThePeersAverageWithTheCompanysLeverage()
+        public void CompanyBetaReleversThePeersAverageWithTheCompanysLeverage()
         {
             Run(sheet =>
             {
@@ -58,6 +58,29 @@ namespace Data_Arranger.Tests
                 Assert.Equal("1.50", Text(costOfCapital, "tbBeta"));
                 Assert.Equal(3, beta.numberOfPeers);
                 Assert.Equal(0.4 / 0.6, beta.companyLeverage, 9);
+            });
+        }
+
+        [Fact]
+        public void BadBetaInputShowsItsMessageAndReturnsNothing()
+        {
+            Run(sheet =>
+            {
+                Fill(sheet, 1, 1, "2%", "1%", "x");
+                Fill(sheet, 2, 1, "3%", "1%");
+                BetaCalc form = Show(new BetaCalc("", ""));
+                Type(form, "tbDataRange", "A1:C2");
+                Assert.Equal(new[] { "Error: Select two columns, the company's returns and the market's returns" }, Messages(() => Click(form, "bCalcMarketBeta")));
+                Type(form, "tbDataRange", "A1:B2");
+                Assert.Equal(new[] { "Error: Market returns do not vary" }, Messages(() => Click(form, "bCalcMarketBeta")));
+                Type(form, "tbPeerBetas", "A1:A2");
+                Type(form, "tbTaxRate", "");
+                Assert.Equal(new[] { "Error: Tax rate is not a number" }, Messages(() => Click(form, "bCalcCompanyBeta")));
+                Type(form, "tbTaxRate", "20%");
+                Type(form, "tbEquityRatio", "0");
+                Assert.Equal(new[] { "Error: Equity ratio must be more than 0% and at most 100%" }, Messages(() => Click(form, "bCalcCompanyBeta")));
+                Assert.Equal(new[] { "Error: Company beta is not calculated" }, Messages(() => Click(form, "bReturnCompanyBeta")));
+                Assert.False(form.returnCompanyBeta || form.returnMarketBeta);
             });
         }
     }

@@ -117,5 +117,37 @@ namespace Data_Arranger.Tests
                 Assert.Equal(0.5, (double)Cell(sheet, 5, 6), 9);
             });
         }
+
+        [Fact]
+        public void BadInputShowsItsMessageAndWritesNothing()
+        {
+            Run(sheet =>
+            {
+                CAGRCalc form = Show(new CAGRCalc());
+                Assert.Equal(new[] { "Error: No input selected, please select input and press update" }, Messages(() => Click(form, "bCalcAndExport")));
+                Type(form, "tbDataRange", "not a range");
+                Assert.Equal(new[] { "Error: Selected range is invalid. Please select a valid range." }, Messages(() => Click(form, "bUpdateInput")));
+                Fill(sheet, 1, 1, "", "2019", "Total");
+                Type(form, "tbDataRange", "A1:C2");
+                Assert.Equal(new[] { "Error: First row includes non period data" }, Messages(() => Click(form, "bUpdateInput")));
+
+                SalesAndCosts(sheet);
+                Check(form, "rbCAGR");
+                Type(form, "tbDataRange", "A1:D3");
+                Click(form, "bUpdateInput");
+                Assert.Equal(new[] { "Error: No periods selected" }, Messages(() => Click(form, "bCalcAndExport")));
+                Select(Find<DataGridView>(form, "dgFrom"), 2);
+                Select(Find<DataGridView>(form, "dgTo"), 0);
+                Assert.Equal(new[] { "Ending period is earlier than the starting period, please select chronological periods" }, Messages(() => Click(form, "bAddPeriod")));
+                Type(form, "tbOutputCell", "1A");
+                Assert.Equal(new[] { "Error: Output cell address is invalid. Please select a cell." }, Messages(() => Click(form, "bCalcAndExport")));
+
+                Check(form, "rbPreviousPeriod");
+                Type(form, "tbOutputCell", "A3");
+                Assert.Equal(new[] { "Output range is not empty, overwrite?" }, Messages(() => Click(form, "bCalcAndExport"), DialogResult.No));
+                Assert.Equal("Costs", Cell(sheet, 3, 1));
+                Assert.Null(Cell(sheet, 5, 3));
+            });
+        }
     }
 }

@@ -59,5 +59,35 @@ namespace Data_Arranger.Tests
                 Assert.Equal(0.09, (double)Cell(sheet, 1, 2), 9);
             });
         }
+
+        [Fact]
+        public void RatesReadAsPercentOrFractionAndWaccNeedsEveryCapitalInput()
+        {
+            Run(sheet =>
+            {
+                CostOfCapitalCalc form = Calculated();
+                Type(form, "tbRiskFreeRate", "0.03");
+                Type(form, "tbEquityPremium", "0.05");
+                Type(form, "tbTaxRate", "25");
+                Click(form, "bCalculate");
+                Assert.Equal("10%", Text(form, "tbCostOfEquity"));
+                Assert.Equal("7.5%", Text(form, "tbWACC"));
+
+                Type(form, "tbDebtMargin", "");
+                Click(form, "bCalculate");
+                Assert.Equal("10%", Text(form, "tbCostOfEquity"));
+                Assert.Equal("", Text(form, "tbWACC"));
+                Type(form, "tbOutputCell", "A1");
+                Click(form, "bExport");
+                Assert.Null(Cell(sheet, 2, 1));
+
+                Type(form, "tbTaxRate", "150%");
+                Assert.Equal(new[] { "Error: Tax rate cannot be more than 100%" }, Messages(() => Click(form, "bCalculate")));
+                Assert.Equal("", Text(form, "tbCostOfEquity"));
+                Assert.Equal(new[] { "Error: Cost of Equity cell is empty" }, Messages(() => Click(form, "bExport")));
+                Type(form, "tbRiskFreeRate", "");
+                Assert.Equal(new[] { "Error: Risk free rate is empty" }, Messages(() => Click(form, "bCalculate")));
+            });
+        }
     }
 }

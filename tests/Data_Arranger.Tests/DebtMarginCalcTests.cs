@@ -84,5 +84,48 @@ namespace Data_Arranger.Tests
                 Assert.Equal("3.5%", Find<DataGridView>(reopened, "dgDPCR").Rows[6].Cells[1].Value);
             });
         }
+
+        [Fact]
+        public void ShortDurationsReadTheTwoToFiveYearLineAndBadInputIsReported()
+        {
+            Run(sheet =>
+            {
+                DebtMarginCalc form = Show(new DebtMarginCalc());
+                Assert.Equal(new[] { "Error: Company debt duration is empty" }, Messages(() => Click(form, "bCalcDebtMargin")));
+                Assert.Equal(new[] { "Error: Company debt margin is empty" }, Messages(() => Click(form, "bExport")));
+                Type(form, "tbCompanyDuration", "3");
+                Type(form, "tb10YMargin", "2%");
+                Type(form, "tb20YMargin", "3%");
+                Assert.Equal(new[] { "Error: Not all margin data exists" }, Messages(() => Click(form, "bCalcLongDurationPremium")));
+                Type(form, "tb2YMargin", "1%");
+                Type(form, "tb5YMargin", "1.3%");
+                Click(form, "bCalcLongDurationPremium");
+                Assert.Equal("1.9%", Text(form, "tbLongDurationPremium"));
+                Type(form, "tbAdjustToDuration", "0");
+                Assert.Equal(new[] { "Long duration premium is negative, check input" }, Messages(() => Click(form, "bCalcLongDurationPremium")));
+                Assert.False(form.exportData);
+            });
+        }
+
+        [Fact]
+        public void CorruptDataFileIsReportedAndTheOtherSheetStillLoads()
+        {
+            Run(sheet =>
+            {
+                using (XLWorkbook book = new XLWorkbook())
+                {
+                    book.Worksheets.Add("LongTermDebtPremium").Cell(1, 2).Value = "n/a";
+                    IXLWorksheet ratings = book.Worksheets.Add("CreditRatingData");
+                    for (int row = 1; row <= 7; row++)
+                        for (int column = 2; column <= 4; column++)
+                            ratings.Cell(row, column).Value = 0.01 * row;
+                    book.SaveAs("LantadexToolsData.xlsx");
+                }
+                DebtMarginCalc form = null;
+                Assert.Equal(new[] { "Error: Long term debt premium data in LantadexToolsData.xslx is corrupt" }, Messages(() => form = Show(new DebtMarginCalc())));
+                Assert.Equal("", Text(form, "tb2YMargin"));
+                Assert.Equal("7%", Find<DataGridView>(form, "dgDPCR").Rows[6].Cells[1].Value);
+            });
+        }
     }
 }

@@ -46,5 +46,32 @@ namespace Data_Arranger.Tests
                 Assert.Equal("Chart: xlColumnClustered of $C$1:$H$2", window.Controls.OfType<Label>().Single().Text);
             });
         }
+
+        [Fact]
+        public void EmptyRangeIsReportedAndBinsBeyondTheDataStayEmpty()
+        {
+            Run(sheet =>
+            {
+                HistogramBuilder form = Show(new HistogramBuilder());
+                Type(form, "tbDataRange", "B1:B5");
+                Assert.Equal(new[] { "Error: Selected range is empty. Please select a valid range." }, Messages(() => Click(form, "bUpdateInput")));
+                Assert.Equal(new[] { "Error: 5% border data is empty." }, Messages(() => Click(form, "bUse5Borders")));
+
+                form = WithOneToTwenty(sheet);
+                Type(form, "tbFirstBin", "5");
+                Type(form, "tbLastBin", "30");
+                Type(form, "tbBins", "11");
+                Assert.Equal(new[] { "Error: Bins number is more than half the sample size, please decrease bins number" }, Messages(() => Click(form, "bCreateData")));
+                Type(form, "tbBins", "3");
+                Click(form, "bCreateData");
+                Type(form, "tbOutputCell", "C1");
+                Click(form, "bCalcAndExport");
+                Assert.Equal(new object[] { 0.25, 0.75, 0.0 }, new[] { Cell(sheet, 2, 4), Cell(sheet, 2, 5), Cell(sheet, 2, 6) });
+
+                Type(form, "tbFirstBin", "25");
+                Click(form, "bCreateData");
+                Assert.Equal("100%", Find<DataGridView>(form, "dgData").Rows[2].Cells[1].Value);
+            });
+        }
     }
 }

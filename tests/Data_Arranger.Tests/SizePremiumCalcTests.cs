@@ -71,5 +71,23 @@ namespace Data_Arranger.Tests
                 }
             });
         }
+
+        [Fact]
+        public void EquityBeyondTheTableTakesTheFirstOrLastDecileAndBadEquityIsReported()
+        {
+            Run(sheet =>
+            {
+                SaveDeciles("LantadexToolsData.xlsx");
+                SizePremiumCalc large = Show(new SizePremiumCalc("25000"));
+                Click(large, "bExportSP");
+                Assert.Equal("0.5%", large.sizePremium);
+                SizePremiumCalc small = Show(new SizePremiumCalc("10"));
+                Click(small, "bExportSP");
+                Assert.Equal("5%", small.sizePremium);
+                SizePremiumCalc bad = Show(new SizePremiumCalc("ten"));
+                Assert.Equal(new[] { "Error: Equity value is not a number, cannot compute size premium" }, Messages(() => Click(bad, "bExportSP")));
+                Assert.Equal("", bad.sizePremium);
+            });
+        }
     }
 }
