@@ -76,25 +76,31 @@ namespace Data_Arranger.Tests
             });
         }
 
+        private static CAGRCalc QuarterlySales(Excel.Worksheet sheet, string calculation, string dataType)
+        {
+            Fill(sheet, 1, 1, "", "Q1 2020", "Q2 2020", "Q3 2020", "Q4 2020", "Q1 2021");
+            Fill(sheet, 2, 1, "Sales", "10", "11", "12", "13", "15");
+            CAGRCalc form = Show(new CAGRCalc());
+            Check(form, calculation);
+            Check(form, dataType);
+            Type(form, "tbDataRange", "A1:F2");
+            Click(form, "bUpdateInput");
+            return form;
+        }
+
         [Fact]
         public void AnnualizesQuartersOfAnIncomeStatementOnBothSides()
         {
             Run(sheet =>
             {
-                Fill(sheet, 1, 1, "", "Q1 2020", "Q2 2020", "Q3 2020", "Q4 2020", "Q1 2021");
-                Fill(sheet, 2, 1, "Sales", "10", "11", "12", "13", "14");
-                CAGRCalc form = Show(new CAGRCalc());
-                Check(form, "rbAverageRate");
-                Check(form, "rbIncomeStatement");
-                Type(form, "tbDataRange", "A1:F2");
-                Click(form, "bUpdateInput");
+                CAGRCalc form = QuarterlySales(sheet, "rbAverageRate", "rbIncomeStatement");
                 Select(Find<DataGridView>(form, "dgFrom"), 0);
                 Select(Find<DataGridView>(form, "dgTo"), 4);
                 Click(form, "bAddPeriod");
                 Click(form, "bCalcAndExport");
 
                 Assert.Equal("Average Annual Growth Rate", Cell(sheet, 1, 8));
-                Assert.Equal(0.4, (double)Cell(sheet, 2, 9), 9);
+                Assert.Equal(0.5, (double)Cell(sheet, 2, 9), 9);
             });
         }
 
@@ -103,12 +109,7 @@ namespace Data_Arranger.Tests
         {
             Run(sheet =>
             {
-                Fill(sheet, 1, 1, "", "Q1 2020", "Q2 2020", "Q3 2020", "Q4 2020", "Q1 2021");
-                Fill(sheet, 2, 1, "Sales", "10", "11", "12", "13", "15");
-                CAGRCalc form = Show(new CAGRCalc());
-                Check(form, "rbParallelPeriod");
-                Type(form, "tbDataRange", "A1:F2");
-                Click(form, "bUpdateInput");
+                CAGRCalc form = QuarterlySales(sheet, "rbParallelPeriod", "rbBalanceSheet");
                 Click(form, "bCalcAndExport");
 
                 Assert.Equal("Compared to Parallel Period", Cell(sheet, 4, 1));
