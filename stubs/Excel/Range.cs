@@ -6,7 +6,6 @@
  */
 using System;
 using System.Collections;
-using System.Globalization;
 using ClosedXML.Excel;
 
 namespace Microsoft.Office.Interop.Excel
@@ -138,8 +137,6 @@ namespace Microsoft.Office.Interop.Excel
                     return new CellRange(sheet, top + index - 1, left, top + index - 1, right);
                 if (unit == Unit.Column)
                     return new CellRange(sheet, top, left + index - 1, bottom, left + index - 1);
-                int width = right - left + 1;
-                return Cell(top + (index - 1) / width, left + (index - 1) % width);
             }
             return Cell(top + index - 1, left + Convert.ToInt32(ColumnIndex) - 1);
         }
