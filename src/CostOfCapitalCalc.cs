@@ -764,8 +764,8 @@ namespace Data_Arranger
                 else if (this.rbMediumExport.Checked)
                 {
                     // export cost of capital and constituents
-                    int size = 7;
-                    // Size counts the rows after the output row: 7 with WACC, 3 without, plus one
+                    int size = 8;
+                    // Size counts the rows after the output row: 8 with WACC, 3 without, plus one
                     // each for a non-zero size or specific premium. A premium of zero is treated
                     // as not used and gets no row.
                     if (this.tbWACC.Text == "")
@@ -783,8 +783,8 @@ namespace Data_Arranger
                         consideringSpecific = true;
                     if (consideringSize && consideringSpecific)
                         consideringBoth = true;
-                    // For example, WACC with both premiums gives size 9, so the scan covers the
-                    // output row through row+9.
+                    // For example, WACC with both premiums gives size 10, so the scan covers the
+                    // output row through row+10.
                     if (consideringSize)
                         size += 1;
                     if (consideringSpecific)
@@ -912,7 +912,7 @@ namespace Data_Arranger
                 else if (this.rbFullExport.Checked)
                 {
                     // export cost of capital, constituents and calculation sources
-                    int size = 7;
+                    int size = 8;
                     // The row count and the premium flags follow the medium layout exactly. The
                     // full layout adds a source block in the columns to the right.
                     if (this.tbWACC.Text == "")

@@ -61,6 +61,24 @@ namespace Data_Arranger.Tests
         }
 
         [Fact]
+        public void MainAndFullExportsAskBeforeOverwritingTheDebtRow()
+        {
+            Run(sheet =>
+            {
+                CostOfCapitalCalc form = Calculated();
+                Type(form, "tbOutputCell", "A1");
+                sheet.Cells[10, 2] = "kept";
+                foreach (string layout in new[] { "rbMediumExport", "rbFullExport" })
+                {
+                    Check(form, layout);
+                    Assert.Equal(new[] { "Output range is not empty, overwrite?" }, Messages(() => Click(form, "bExport"), DialogResult.No));
+                    Assert.Equal("kept", Cell(sheet, 10, 2));
+                    Assert.Null(Cell(sheet, 1, 1));
+                }
+            });
+        }
+
+        [Fact]
         public void RatesReadAsPercentOrFractionAndWaccNeedsEveryCapitalInput()
         {
             Run(sheet =>
