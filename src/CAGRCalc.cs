@@ -47,8 +47,8 @@ namespace Data_Arranger
         /// </summary>
         private List<KeyValuePair<int, int>> accountsIndex;
         /// <summary>
-        /// Address text of the current input block; it is set from the activation handshake and
-        /// again when Update Input parses successfully.
+        /// Address text of the current input block; it is set from the activation handshake until
+        /// a block is loaded, and again whenever Update Input loads one.
         /// </summary>
         private string inputRange;
         /// <summary>
@@ -129,12 +129,13 @@ namespace Data_Arranger
         private void CAGRCalc_Activated(object sender, EventArgs e)
         {
             // A value of 1 means a range has been handed over in globalDataRange; it is copied
-            // into both the text box and inputRange, but selectionRows stays unchanged until
-            // Update Input is pressed.
+            // into the text box, and into inputRange only while no block is loaded, so the
+            // exports keep reading the loaded block until Update Input loads the new one.
             if (refEditSolution.dataSelectionPassed == 1)
             {
                 this.tbDataRange.Text = refEditSolution.globalDataRange;
-                this.inputRange = refEditSolution.globalDataRange;
+                if (this.selectionRows == -1)
+                    this.inputRange = refEditSolution.globalDataRange;
                 // Both flags go back to 0 so the same handover is not applied again on the next
                 // activation.
                 refEditSolution.getDataRange = 0;
@@ -232,11 +233,6 @@ namespace Data_Arranger
                 MessageBox.Show("Error: Selected range is invalid. Please select a valid range.");
                 return;
             }
-            // inputRange and the size counts are stored only after parsing succeeds, even if the
-            // header check below then rejects the block.
-            this.inputRange = this.tbDataRange.Text;
-            this.selectionRows = selection.Rows.Count;
-            this.selectionColumns = selection.Columns.Count;
             // Takes the first row of the selection; its values come back as a two-dimensional
             // array.
             Range headerRow = selection.Rows.get__Default((object)1, Type.Missing);
@@ -272,6 +268,11 @@ namespace Data_Arranger
             }
             else
             {
+                // inputRange and the size counts are stored only once the header check passes, so
+                // a rejected block leaves the loaded one in place for the exports.
+                this.inputRange = this.tbDataRange.Text;
+                this.selectionRows = selection.Rows.Count;
+                this.selectionColumns = selection.Columns.Count;
                 // Fresh tables replace the old ones, which drops previously chosen pairs;
                 // InitDataTables is needed again because the new tables have no columns.
                 this.accounts = new DataTable();

@@ -377,11 +377,12 @@ namespace Data_Arranger
                         else
                         {
                             // size premium
+                            // Size and specific premiums are optional. An empty box counts as
+                            // zero, so a cleared premium drops out of the cost of equity.
+                            this.sizePremium = 0;
+                            this.specificPremium = 0;
                             if (this.tbSizePremium.Text != "")
                             {
-                                // Size and specific premiums are optional. An empty box keeps the
-                                // field's previous value, which is zero until a value has been
-                                // parsed.
                                 string r1 = this.tbSizePremium.Text;
                                 bool pcnt1 = false;
                                 if (r1.Substring(r1.Length - 1) == "%")
@@ -463,9 +464,9 @@ namespace Data_Arranger
                             // specific 0 give 0.03 + 0.06 + 0.01 = 0.10, shown as "10%".
                             this.tbCostOfEquity.Text = this.coe.ToString("0.##%");
                             // WACC is shown only when all four capital-structure inputs were
-                            // present. Its empty box later tells Export to leave out the WACC
-                            // rows.
-                            if (!incompleteData)
+                            // present and the values do not both equal zero. Its empty box later
+                            // tells Export to leave out the WACC rows.
+                            if (!incompleteData && this.equityValue + this.debtValue != 0)
                             {
                                 // Equity-weighted cost of equity plus the after-tax cost of debt,
                                 // where debt cost is rf plus margin. Example: E 600, D 400, margin
@@ -932,6 +933,10 @@ namespace Data_Arranger
                         size += 1;
                     if (consideringSpecific)
                         size += 1;
+                    // After a market or company beta the debt source block ends at row+5 or row+6,
+                    // which can lie below the main block when there is no WACC.
+                    if (this.longTermDebtPremium != 0 && (this.useMarketBeta || this.useCompanyBeta))
+                        size = Math.Max(size, this.useMarketBeta ? 5 : 6);
                     // logic to check existing data in cells                
                     bool empty = true;
                     // The check also covers the three columns to the right: a spacer, plus the

@@ -174,7 +174,7 @@ namespace Data_Arranger
             // Excel runs out of process. The app and workbook are closed and released at the end
             // so no Excel process is left running.
             Excel.Application excelapp = new Excel.Application();
-            Excel.Workbook tempDB = excelapp.Workbooks.Open("LantadexToolsData.xlsx");
+            Excel.Workbook tempDB = excelapp.Workbooks.Open(Path.GetFullPath("LantadexToolsData.xlsx"));
             bool foundWorksheet = false;
             // The sheet is searched by name first, because indexing Sheets with a missing name
             // would throw.
@@ -473,7 +473,7 @@ namespace Data_Arranger
             {
                 // An existing workbook is opened in place so its other sheets, such as
                 // CreditRatingData, are kept.
-                Excel.Workbook tempDB = excelapp.Workbooks.Open("LantadexToolsData.xlsx");
+                Excel.Workbook tempDB = excelapp.Workbooks.Open(Path.GetFullPath("LantadexToolsData.xlsx"));
 
                 // Checking if the worksheet exists already, if it does it is overwritten, else we create a new worksheet LongTermDebtPremium
 
@@ -493,6 +493,7 @@ namespace Data_Arranger
                     currentWs.Cells[2, 2] = b;
                     currentWs.Cells[3, 2] = c;
                     currentWs.Cells[4, 2] = d;
+                    Marshal.ReleaseComObject(currentWs);
                 }
                 else
                 {
@@ -504,6 +505,7 @@ namespace Data_Arranger
                     currentWs.Cells[2, 2] = b;
                     currentWs.Cells[3, 2] = c;
                     currentWs.Cells[4, 2] = d;
+                    Marshal.ReleaseComObject(currentWs);
                 }
 
                 // Save writes back to the path the workbook was opened from.
@@ -522,7 +524,7 @@ namespace Data_Arranger
                 currentWs.Cells[2, 2] = b;
                 currentWs.Cells[3, 2] = c;
                 currentWs.Cells[4, 2] = d;
-                tempDB.SaveAs("LantadexToolsData.xlsx");
+                tempDB.SaveAs(Path.GetFullPath("LantadexToolsData.xlsx"));
 
                 Marshal.ReleaseComObject(currentWs);
                 tempDB.Close();
@@ -569,7 +571,7 @@ namespace Data_Arranger
             {
                 // Existing sheets in the workbook are kept, and only CreditRatingData is rewritten
                 // or added.
-                Excel.Workbook tempDB = excelapp.Workbooks.Open("LantadexToolsData.xlsx");
+                Excel.Workbook tempDB = excelapp.Workbooks.Open(Path.GetFullPath("LantadexToolsData.xlsx"));
 
                 // Checking if the worksheet exists already, if it does it is overwritten, else we create a new worksheet CreditRatingData
                 bool foundWorksheet = false;
@@ -591,6 +593,7 @@ namespace Data_Arranger
                         currentWs.Cells[i, 3] = crmData.Rows[i - 1][2];
                         currentWs.Cells[i, 4] = dpcrData.Rows[i - 1][1];
                     }
+                    Marshal.ReleaseComObject(currentWs);
                 }
                 else
                 {
@@ -602,6 +605,7 @@ namespace Data_Arranger
                         currentWs.Cells[i, 3] = crmData.Rows[i - 1][2];
                         currentWs.Cells[i, 4] = dpcrData.Rows[i - 1][1];
                     }
+                    Marshal.ReleaseComObject(currentWs);
                 }
 
                 tempDB.Save();
@@ -621,7 +625,7 @@ namespace Data_Arranger
                     currentWs.Cells[i, 3] = crmData.Rows[i - 1][2];
                     currentWs.Cells[i, 4] = dpcrData.Rows[i - 1][1];
                 }
-                tempDB.SaveAs("LantadexToolsData.xlsx");
+                tempDB.SaveAs(Path.GetFullPath("LantadexToolsData.xlsx"));
                 Marshal.ReleaseComObject(currentWs);
                 tempDB.Close();
                 Marshal.ReleaseComObject(tempDB);
@@ -1008,6 +1012,10 @@ namespace Data_Arranger
             {
                 MessageBox.Show("Error: Upper bound risk free duration is negative");
                 return;
+            } else if (ubDuration == lbDuration)
+            {
+                MessageBox.Show("Error: Lower and upper bound risk free durations are equal");
+                return;
             }
 
             double ubYield = 0;
@@ -1044,8 +1052,8 @@ namespace Data_Arranger
             // Computing the linear equation and the debt margin
 
             double m = (lbYield - ubYield) / (lbDuration - ubDuration);
-            // The risk-free line runs through (lbDuration, lbYield) and (ubDuration, ubYield), and
-            // the two durations need to differ because their difference is the divisor above. For
+            // The risk-free line runs through (lbDuration, lbYield) and (ubDuration, ubYield); the
+            // durations were checked to differ, as their difference is the divisor above. For
             // example, points (5, 1%) and (15, 3%) give m = 0.002 and n = 0. Duration 10 then
             // gives 2%, so a 5% yield leaves a 3% margin.
             double n = lbYield - m * lbDuration;

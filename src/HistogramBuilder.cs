@@ -228,7 +228,8 @@ namespace Data_Arranger
             inputRange = tbDataRange.Text;
 
             Array values;
-            values = (Array)input.Value;
+            // A single cell's Value is the value itself rather than an array.
+            values = input.Value as Array ?? new object[] { input.Value };
             double tempD = 0;
 
             if (input.Value == null || values.Cast<object>().All(value => value == null))
@@ -268,6 +269,13 @@ namespace Data_Arranger
                     continue;
                 if (Double.TryParse(o.ToString(), out tempD))
                     rawData.Add(tempD);
+            }
+            // A range whose cells hold no numbers leaves nothing to describe or bin.
+            if (rawData.Count == 0)
+            {
+                inputOK = false;
+                MessageBox.Show("Error: Selected range holds no numbers. Please select a valid range.");
+                return;
             }
             // Ascending order is the precondition for the median, the left tail scans and all
             // later binning.
@@ -367,7 +375,7 @@ namespace Data_Arranger
             double result = 0;
             double threshold = CalculateAverage(dlist) - CalculateStDev(dlist);
             int lpos = 0;
-            while (dlist[lpos] <= threshold)
+            while (lpos < dlist.Count && dlist[lpos] <= threshold)
                 lpos += 1;
             result = (double.Parse(lpos.ToString())) / (double.Parse(dlist.Count.ToString()));
             return result;
@@ -380,7 +388,7 @@ namespace Data_Arranger
             double result = 0;
             double threshold = CalculateAverage(dlist) - 2 * CalculateStDev(dlist);
             int lpos = 0;
-            while (dlist[lpos] <= threshold)
+            while (lpos < dlist.Count && dlist[lpos] <= threshold)
                 lpos += 1;
             result = (double.Parse(lpos.ToString())) / (double.Parse(dlist.Count.ToString()));
             return result;
@@ -394,7 +402,7 @@ namespace Data_Arranger
             double result = 0;
             double threshold = CalculateAverage(dlist) + CalculateStDev(dlist);
             int rpos = 0;
-            while (dlist[rpos] >= threshold)
+            while (rpos < dlist.Count && dlist[rpos] >= threshold)
                 rpos += 1;
             result = (double.Parse(rpos.ToString())) / (double.Parse(dlist.Count.ToString()));
             return result;
@@ -407,7 +415,7 @@ namespace Data_Arranger
             double result = 0;
             double threshold = CalculateAverage(dlist) + 2 * CalculateStDev(dlist);
             int rpos = 0;
-            while (dlist[rpos] >= threshold)
+            while (rpos < dlist.Count && dlist[rpos] >= threshold)
                 rpos += 1;
             result = (double.Parse(rpos.ToString())) / (double.Parse(dlist.Count.ToString()));
             return result;
@@ -438,14 +446,15 @@ namespace Data_Arranger
                 double borderTotalRange = 0;
                 string userInput = tbEdges.Text;
 
-                // A trailing '%' is stripped, then any value above 1 is divided by 100. So '80'
-                // and '80%' both mean 0.8, while a value of 1 or less is used as typed.
-                if (userInput.Length > 0 && userInput[userInput.Length - 1] == '%')
+                // A trailing '%' is stripped and, like any value above 1, divides the number by
+                // 100. So '80', '80%' and '0.8' all mean 0.8, and '0.5%' means 0.005.
+                bool isPercentage = userInput.Length > 0 && userInput[userInput.Length - 1] == '%';
+                if (isPercentage)
                     userInput = userInput.Substring(0, userInput.Length - 1);
 
                 if (Double.TryParse(userInput, out borderTotalRange))
                 {
-                    if (borderTotalRange > 1) borderTotalRange /= 100;
+                    if (isPercentage || borderTotalRange > 1) borderTotalRange /= 100;
 
                     if (borderTotalRange > 1)
                     {
@@ -897,25 +906,25 @@ namespace Data_Arranger
             int row = output.Row;
             int column = output.Column;
 
-            // Block checked for existing content: bins+2 rows from the anchor (the row loop is
-            // inclusive) by 2 columns, plus 1 column for statistics and the largest bin size for
-            // the arrangement.
-            int maxRows = this.histogramData.Count + 1;
+            // Block checked for existing content, as the export lays it out: a label column
+            // plus one column per bin, by 2 rows, plus 1 row for statistics and the largest bin
+            // size for the arrangement.
+            int maxCols = this.histogramData.Count + 1;
 
-            int maxCols = 2;
-            if (cbStatistics.Checked) maxCols += 1;
+            int maxRows = 2;
+            if (cbStatistics.Checked) maxRows += 1;
             if (cbArrangement.Checked)
             {
-                int maxCol = 0;
+                int maxBin = 0;
                 foreach (List<double> inner in this.histogramData)
                 {
-                    if (inner.Count > maxCol) maxCol = inner.Count;
+                    if (inner.Count > maxBin) maxBin = inner.Count;
                 }
-                maxCols += maxCol;
+                maxRows += maxBin;
             }
 
             bool isRangeEmpty = true;
-            for (int r = row; r <= row + maxRows; r++)
+            for (int r = row; r < row + maxRows; r++)
             {
                 for (int c = column; c < column + maxCols; c++)
                 {

@@ -87,7 +87,7 @@ namespace Data_Arranger
         {
             //open file
             Excel.Application excelApp = new Excel.Application();
-            Excel.Workbook wb = excelApp.Workbooks.Open(fileName);
+            Excel.Workbook wb = excelApp.Workbooks.Open(Path.GetFullPath(fileName));
             //Find the right sheet
             Boolean sheetFound = false;
             foreach (Excel.Worksheet sheet in wb.Sheets)
@@ -255,7 +255,7 @@ namespace Data_Arranger
             if (File.Exists("LantadexToolsData.xlsx"))
             {
                 //Open excel file
-                Excel.Workbook awb = excelApp.Workbooks.Open("LantadexToolsData.xlsx");
+                Excel.Workbook awb = excelApp.Workbooks.Open(Path.GetFullPath("LantadexToolsData.xlsx"));
                 //Test if there is a sheet named SizePremium, we will replace the sheet content, otherwise we will add a new
                 Boolean sheetFound = false;
                 foreach (Excel.Worksheet sheet in awb.Sheets)
@@ -275,6 +275,7 @@ namespace Data_Arranger
                         ws.Cells[i, 1] = spData.Rows[i - 1][1];
                         ws.Cells[i, 2] = spData.Rows[i - 1][2];
                     }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(ws);
                 }
                 else 
                 {
@@ -288,6 +289,7 @@ namespace Data_Arranger
                         ws.Cells[i, 1] = spData.Rows[i - 1][1];
                         ws.Cells[i, 2] = spData.Rows[i - 1][2];
                     }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(ws);
                 }
                 //Save file and close it
                 awb.Save();
@@ -307,7 +309,7 @@ namespace Data_Arranger
                     ws.Cells[i, 2] = spData.Rows[i - 1][2];
                 }
                 //Saving and closing file
-                awb.SaveAs("LantadexToolsData.xlsx");
+                awb.SaveAs(Path.GetFullPath("LantadexToolsData.xlsx"));
                 //garbage cleaning
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(ws);
                 awb.Close();
@@ -352,14 +354,15 @@ namespace Data_Arranger
             }
             //Computing for the size premium
             int r = 9;
-            // The search starts at decile 10 (row 9). Commas from the N1 format are removed before
-            // parsing, so "1,234.6" parses as 1234.6.
-            double smallCompany = double.Parse(spData.Rows[r][1].ToString().Replace(",", ""));
+            // The search starts at decile 10 (row 9). The current culture's group separators from
+            // the N1 format are removed before parsing, so "1,234.6" parses as 1234.6.
+            string groupSeparator = System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator;
+            double smallCompany = double.Parse(spData.Rows[r][1].ToString().Replace(groupSeparator, ""));
             //decrease index while data table value is less than equity value
             while ((equityValue > smallCompany) && (r > 0))
             {
                 r--;
-                smallCompany = double.Parse(spData.Rows[r][1].ToString().Replace(",", ""));
+                smallCompany = double.Parse(spData.Rows[r][1].ToString().Replace(groupSeparator, ""));
             }
             // The loop stops at the first row, moving upward, whose threshold is at least the
             // equity value, and r++ steps back to the row below it. With thresholds 20000, 8000

@@ -44,6 +44,18 @@ namespace Data_Arranger.Tests
                 Assert.Equal(0.1, (double)Cell(sheet, 6, 3), 9);
                 Assert.Equal(0.2, (double)Cell(sheet, 7, 4), 9);
                 Assert.Equal("0.00%", sheet.Cells[7, 4].NumberFormat);
+
+                Fill(sheet, 10, 1, "", "2019", "Total");
+                Type(form, "tbDataRange", "");
+                grid.ClearSelection();
+                grid.Rows[9].Cells[0].Selected = grid.Rows[10].Cells[2].Selected = true;
+                Raise(grid, "OnSelectionChanged");
+                Raise(form, "OnActivated");
+                Assert.Equal(new[] { "Error: First row includes non period data" }, Messages(() => Click(form, "bUpdateInput")));
+                Type(form, "tbOutputCell", "A15");
+                Click(form, "bCalcAndExport");
+                Assert.Equal("Sales", Cell(sheet, 16, 1));
+                Assert.Equal(0.1, (double)Cell(sheet, 16, 3), 9);
             });
         }
     
@@ -88,18 +100,20 @@ namespace Data_Arranger.Tests
             return form;
         }
 
-        [Fact]
-        public void AnnualizesQuartersOfAnIncomeStatementOnBothSides()
+        [Theory]
+        [InlineData("rbAverageRate", "Average Annual Growth Rate")]
+        [InlineData("rbCAGR", "CAGR")]
+        public void AnnualizesQuartersOfAnIncomeStatementOnBothSides(string calculation, string title)
         {
             Run(sheet =>
             {
-                CAGRCalc form = QuarterlySales(sheet, "rbAverageRate", "rbIncomeStatement");
+                CAGRCalc form = QuarterlySales(sheet, calculation, "rbIncomeStatement");
                 Select(Find<DataGridView>(form, "dgFrom"), 0);
                 Select(Find<DataGridView>(form, "dgTo"), 4);
                 Click(form, "bAddPeriod");
                 Click(form, "bCalcAndExport");
 
-                Assert.Equal("Average Annual Growth Rate", Cell(sheet, 1, 8));
+                Assert.Equal(title, Cell(sheet, 1, 8));
                 Assert.Equal(0.5, (double)Cell(sheet, 2, 9), 9);
             });
         }

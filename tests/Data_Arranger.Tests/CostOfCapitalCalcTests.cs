@@ -91,9 +91,14 @@ namespace Data_Arranger.Tests
                 Assert.Equal("10%", Text(form, "tbCostOfEquity"));
                 Assert.Equal("7.5%", Text(form, "tbWACC"));
 
+                Type(form, "tbSizePremium", "");
+                Click(form, "bCalculate");
+                Assert.Equal("9%", Text(form, "tbCostOfEquity"));
+                Assert.Equal("6.9%", Text(form, "tbWACC"));
+
                 Type(form, "tbDebtMargin", "");
                 Click(form, "bCalculate");
-                Assert.Equal("10%", Text(form, "tbCostOfEquity"));
+                Assert.Equal("9%", Text(form, "tbCostOfEquity"));
                 Assert.Equal("", Text(form, "tbWACC"));
                 Type(form, "tbOutputCell", "A1");
                 Click(form, "bExport");

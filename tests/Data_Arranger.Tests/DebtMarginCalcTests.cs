@@ -49,6 +49,19 @@ namespace Data_Arranger.Tests
                 Click(costOfCapital, "bExport");
                 Assert.Equal("Long term duration adjustment:", Cell(sheet, 3, 4));
                 Assert.Equal(0.013, (double)Cell(sheet, 3, 5), 9);
+
+                Fill(sheet, 1, 8, "2%", "1%");
+                Fill(sheet, 2, 8, "-2%", "-1%");
+                Click(costOfCapital, "bBetaCalculator");
+                BetaCalc beta = Show(costOfCapital.OwnedForms.OfType<BetaCalc>().Single());
+                Type(beta, "tbDataRange", "H1:I2");
+                Click(beta, "bCalcMarketBeta");
+                Click(beta, "bReturnMarketBeta");
+                Click(costOfCapital, "bCalculate");
+                Type(costOfCapital, "tbOutputCell", "A11");
+                sheet.Cells[16, 5] = "kept";
+                Assert.Equal(new[] { "Output range is not empty, overwrite?" }, Messages(() => Click(costOfCapital, "bExport"), DialogResult.No));
+                Assert.Equal("kept", Cell(sheet, 16, 5));
             });
         }
 

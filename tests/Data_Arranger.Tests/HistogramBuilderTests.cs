@@ -56,6 +56,16 @@ namespace Data_Arranger.Tests
                 Type(form, "tbDataRange", "B1:B5");
                 Assert.Equal(new[] { "Error: Selected range is empty. Please select a valid range." }, Messages(() => Click(form, "bUpdateInput")));
                 Assert.Equal(new[] { "Error: 5% border data is empty." }, Messages(() => Click(form, "bUse5Borders")));
+                Fill(sheet, 1, 10, "7", "7", "n/a");
+                Fill(sheet, 2, 10, "7");
+                Type(form, "tbDataRange", "L1");
+                Assert.Equal(new[] { "Error: Selected range holds no numbers. Please select a valid range." }, Messages(() => Click(form, "bUpdateInput")));
+                Type(form, "tbDataRange", "J1");
+                Click(form, "bUpdateInput");
+                Assert.Equal("1", Text(form, "tbSamples"));
+                Type(form, "tbDataRange", "J1:K2");
+                Click(form, "bUpdateInput");
+                Assert.Equal("100%", Text(form, "tbLeft1SD"));
 
                 form = WithOneToTwenty(sheet);
                 Type(form, "tbFirstBin", "5");
@@ -65,7 +75,10 @@ namespace Data_Arranger.Tests
                 Type(form, "tbBins", "3");
                 Click(form, "bCreateData");
                 Type(form, "tbOutputCell", "C1");
-                Click(form, "bCalcAndExport");
+                Fill(sheet, 1, 6, "kept");
+                Assert.Equal(new[] { "Output range is not empty, overwrite?" }, Messages(() => Click(form, "bCalcAndExport"), DialogResult.No));
+                Assert.Equal("kept", Cell(sheet, 1, 6));
+                Messages(() => Click(form, "bCalcAndExport"));
                 Assert.Equal(new object[] { 0.25, 0.75, 0.0 }, new[] { Cell(sheet, 2, 4), Cell(sheet, 2, 5), Cell(sheet, 2, 6) });
 
                 Type(form, "tbFirstBin", "25");

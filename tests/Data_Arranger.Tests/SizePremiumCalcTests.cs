@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using Xunit;
@@ -84,6 +86,15 @@ namespace Data_Arranger.Tests
                 SizePremiumCalc small = Show(new SizePremiumCalc("10"));
                 Click(small, "bExportSP");
                 Assert.Equal("5%", small.sizePremium);
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    SizePremiumCalc german = Show(new SizePremiumCalc("600"));
+                    Click(german, "bExportSP");
+                    Assert.Equal("3,5%", german.sizePremium);
+                }
+                finally { Thread.CurrentThread.CurrentCulture = culture; }
                 SizePremiumCalc bad = Show(new SizePremiumCalc("ten"));
                 Assert.Equal(new[] { "Error: Equity value is not a number, cannot compute size premium" }, Messages(() => Click(bad, "bExportSP")));
                 Assert.Equal("", bad.sizePremium);
