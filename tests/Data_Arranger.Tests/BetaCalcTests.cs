@@ -6,7 +6,7 @@ namespace Data_Arranger.Tests
 {
     public class BetaCalcTests
     {
-        private static BetaCalc OpenFrom(CostOfCapitalCalc costOfCapital)
+        internal static BetaCalc OpenFrom(CostOfCapitalCalc costOfCapital)
         {
             Click(costOfCapital, "bBetaCalculator");
             return Show(costOfCapital.OwnedForms.OfType<BetaCalc>().Single());

@@ -52,8 +52,7 @@ namespace Data_Arranger.Tests
 
                 Fill(sheet, 1, 8, "2%", "1%");
                 Fill(sheet, 2, 8, "-2%", "-1%");
-                Click(costOfCapital, "bBetaCalculator");
-                BetaCalc beta = Show(costOfCapital.OwnedForms.OfType<BetaCalc>().Single());
+                BetaCalc beta = BetaCalcTests.OpenFrom(costOfCapital);
                 Type(beta, "tbDataRange", "H1:I2");
                 Click(beta, "bCalcMarketBeta");
                 Click(beta, "bReturnMarketBeta");
