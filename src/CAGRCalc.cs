@@ -93,7 +93,7 @@ namespace Data_Arranger
         /// InitializeComponent never assigns this container, so Dispose skips it while it stays
         /// null.
         /// </summary>
-        private IContainer components = (IContainer)null;
+        private IContainer components = null;
 
         /// <summary>
         /// Constructor
@@ -226,7 +226,7 @@ namespace Data_Arranger
             {
                 // get_Range throws a COM exception on text it cannot parse as an address; the
                 // catch turns any failure into a message and leaves the form's state unchanged.
-                selection = cells.get_Range((object)this.tbDataRange.Text, Type.Missing);
+                selection = cells.get_Range(this.tbDataRange.Text, Type.Missing);
             }
             catch
             {
@@ -235,7 +235,7 @@ namespace Data_Arranger
             }
             // Takes the first row of the selection; its values come back as a two-dimensional
             // array.
-            Range headerRow = selection.Rows.get__Default((object)1, Type.Missing);
+            Range headerRow = selection.Rows.get__Default(1, Type.Missing);
             object[,] values = headerRow.get_Value(Type.Missing);
             bool onlyPeriods = true;
             int cellCount = 0;
@@ -285,7 +285,7 @@ namespace Data_Arranger
                 this.PopulatePeriods();
                 // The pair grid is unbound here and is only bound to the new toFromPeriods on the
                 // next Add Period.
-                this.dgPeriods.DataSource = (object)null;
+                this.dgPeriods.DataSource = null;
                 // The suggested output cell depends on the calculation checked at this moment;
                 // changing the radio button later does not move it.
                 this.SetFirstOutputCell();
@@ -301,7 +301,7 @@ namespace Data_Arranger
             // column right of it for the pair modes. Example: for B2:F10, Row 2 plus 9 rows plus 1
             // gives "B12"; otherwise column 2 plus 5 columns plus 1 gives "H2".
             Range cells = this.activeworksheet.Cells;
-            Range selection = cells.get_Range((object)this.inputRange, Type.Missing);
+            Range selection = cells.get_Range(this.inputRange, Type.Missing);
             if (this.rbParallelPeriod.Checked || this.rbPreviousPeriod.Checked)
             {
                 int row = selection.Row + selection.Rows.Count + 1;
@@ -344,8 +344,8 @@ namespace Data_Arranger
         {
             // Reads the first column of the input block, where account names are expected.
             Range cells = this.activeworksheet.Cells;
-            Range selection = cells.get_Range((object)this.inputRange, Type.Missing);
-            Range firstColumn = selection.Columns.get__Default((object)1, Type.Missing);
+            Range selection = cells.get_Range(this.inputRange, Type.Missing);
+            Range firstColumn = selection.Columns.get__Default(1, Type.Missing);
             object[,] values = firstColumn.get_Value(Type.Missing);
             // row tracks the worksheet row of each array cell, starting at the block's top row.
             int row = selection.Row;
@@ -361,7 +361,7 @@ namespace Data_Arranger
                     // so each stored worksheet row lines up with its cell.
                     if (value != null && row != selection.Row)
                     {
-                        this.accounts.Rows.Add(new object[1] { (object)value.ToString() });
+                        this.accounts.Rows.Add(new object[1] { value.ToString() });
                         // accountIndex equals the new table row's index, which is what
                         // bCalcAndExport later collects from the grid as RowIndex.
                         this.accountsIndex.Add(new KeyValuePair<int, int>(accountIndex, row));
@@ -372,8 +372,8 @@ namespace Data_Arranger
             }
             // Setting DataSource to null before rebinding makes the grid rebuild its columns and
             // rows from the table.
-            this.dgAccounts.DataSource = (object)null;
-            this.dgAccounts.DataSource = (object)this.accounts;
+            this.dgAccounts.DataSource = null;
+            this.dgAccounts.DataSource = this.accounts;
             // All accounts start selected, so an export without further clicks covers every
             // account.
             this.dgAccounts.SelectAll();
@@ -385,8 +385,8 @@ namespace Data_Arranger
         private void PopulatePeriods()
         {
             Range cells = this.activeworksheet.Cells;
-            Range selection = cells.get_Range((object)this.inputRange, Type.Missing);
-            Range headerRow = selection.Rows.get__Default((object)1, Type.Missing);
+            Range selection = cells.get_Range(this.inputRange, Type.Missing);
+            Range headerRow = selection.Rows.get__Default(1, Type.Missing);
             object[,] values = headerRow.get_Value(Type.Missing);
             List<string> periods = new List<string>();
             int lastRow = values.GetUpperBound(0);
@@ -404,13 +404,13 @@ namespace Data_Arranger
             }
             foreach (string period in periods)
             {
-                this.toPeriod.Rows.Add(new object[1] { (object)period });
-                this.fromPeriod.Rows.Add(new object[1] { (object)period });
+                this.toPeriod.Rows.Add(new object[1] { period });
+                this.fromPeriod.Rows.Add(new object[1] { period });
             }
-            this.dgTo.DataSource = (object)null;
-            this.dgTo.DataSource = (object)this.toPeriod;
-            this.dgFrom.DataSource = (object)null;
-            this.dgFrom.DataSource = (object)this.fromPeriod;
+            this.dgTo.DataSource = null;
+            this.dgTo.DataSource = this.toPeriod;
+            this.dgFrom.DataSource = null;
+            this.dgFrom.DataSource = this.fromPeriod;
         }
 
         /// <summary>
@@ -447,11 +447,11 @@ namespace Data_Arranger
                         // twice gives it two output columns.
                         this.toFromPeriods.Rows.Add(new object[2]
                         {
-                  (object) this.dgFrom.SelectedCells[0].Value.ToString(),
-                  (object) this.dgTo.SelectedCells[0].Value.ToString()
+                            this.dgFrom.SelectedCells[0].Value.ToString(),
+                            this.dgTo.SelectedCells[0].Value.ToString()
                         });
-                        this.dgPeriods.DataSource = (object)null;
-                        this.dgPeriods.DataSource = (object)this.toFromPeriods;
+                        this.dgPeriods.DataSource = null;
+                        this.dgPeriods.DataSource = this.toFromPeriods;
                         // Rebinding regenerates the columns, so their widths have to be set again
                         // after each rebind.
                         this.dgPeriods.Columns[0].Width = 115;
@@ -473,8 +473,8 @@ namespace Data_Arranger
             // bound directly to toFromPeriods.
             int rowIndex = this.dgPeriods.SelectedCells[0].RowIndex;
             this.toFromPeriods.Rows.RemoveAt(rowIndex);
-            this.dgPeriods.DataSource = (object)null;
-            this.dgPeriods.DataSource = (object)this.toFromPeriods;
+            this.dgPeriods.DataSource = null;
+            this.dgPeriods.DataSource = this.toFromPeriods;
             this.dgPeriods.Columns[0].Width = 115;
             this.dgPeriods.Columns[1].Width = 115;
         }
@@ -523,7 +523,7 @@ namespace Data_Arranger
             string headerAddress = "";
             // The title goes in the first output cell; period labels fill the cells to its right.
             this.activeworksheet.Cells.set__Default(firstRow, firstColumn + outputColumn, 
-                (object)"Compared to Previous Period");
+                "Compared to Previous Period");
             ++outputColumn;
             foreach (string period in periods)
             {
@@ -531,7 +531,7 @@ namespace Data_Arranger
                 // right of the block's first column, not at periodColumns.
                 headerAddress = this.GetCellAddress(selection.Row, selection.Column + outputColumn);
                 this.activeworksheet.Cells.set__Default(firstRow, firstColumn + outputColumn
-                    , (object)("=" + headerAddress));
+                    , ("=" + headerAddress));
                 ++outputColumn;
             }
             int accountOffset = 0;
@@ -549,7 +549,7 @@ namespace Data_Arranger
                 // Account rows start one row below the title row; the name cell is a formula
                 // pointing at the account's name in the block.
                 this.activeworksheet.Cells.set__Default(firstRow + accountOffset + 1, firstColumn,
-                    (object)("=" + nameAddress));
+                    ("=" + nameAddress));
                 foreach (string period in periods)
                 {
                     // Periods without a previous period in the header leave their output cell
@@ -576,7 +576,7 @@ namespace Data_Arranger
                         // previous in column C gives "=D5/C5-1", shown as a percentage.
                         this.activeworksheet.Cells.set__Default(firstRow + accountOffset + 1,
                             firstColumn + periodIndex + 1,
-                            (object)("=" + currentAddress + "/" + previousAddress + "-1"));                        
+                            ("=" + currentAddress + "/" + previousAddress + "-1"));                        
                         
                         this.activeworksheet.Cells.get__Default(firstRow + accountOffset + 1,
                             firstColumn + periodIndex + 1).NumberFormat = "0.00%";
@@ -596,8 +596,8 @@ namespace Data_Arranger
         private void ExportParallelPeriods(List<int> selectedAccountsIndex, int firstRow, int firstColumn)
         {
             Range cells = this.activeworksheet.Cells;
-            Range selection = cells.get_Range((object)this.inputRange, Type.Missing);
-            Range headerRow = selection.Rows.get__Default((object)1, Type.Missing);
+            Range selection = cells.get_Range(this.inputRange, Type.Missing);
+            Range headerRow = selection.Rows.get__Default(1, Type.Missing);
             object[,] values = headerRow.get_Value(Type.Missing);
             List<string> periods = new List<string>();
             List<string> searchPeriods = new List<string>();
@@ -622,13 +622,13 @@ namespace Data_Arranger
             int outputColumn = 0;
             string headerAddress = "";
             this.activeworksheet.Cells.set__Default(firstRow, firstColumn + outputColumn, 
-                (object)"Compared to Parallel Period");
+                "Compared to Parallel Period");
             ++outputColumn;
             foreach (string period in periods)
             {
                 headerAddress = this.GetCellAddress(selection.Row, selection.Column + outputColumn);
                 this.activeworksheet.Cells.set__Default(firstRow, firstColumn + outputColumn, 
-                    (object)("=" + headerAddress));
+                    ("=" + headerAddress));
                 ++outputColumn;
             }
             int accountOffset = 0;
@@ -642,7 +642,7 @@ namespace Data_Arranger
                 int accountRow = this.accountsIndex[position].Value;
                 string nameAddress = this.GetCellAddress(accountRow, nameColumn);
                 this.activeworksheet.Cells.set__Default(firstRow + accountOffset + 1, 
-                    firstColumn, (object)("=" + nameAddress));
+                    firstColumn, ("=" + nameAddress));
                 foreach (string period in periods)
                 {
                     // Periods whose parallel period is missing from the header are left blank for
@@ -669,7 +669,7 @@ namespace Data_Arranger
                         // column D gives "=H8/D8-1".
                         this.activeworksheet.Cells.set__Default(firstRow + accountOffset + 1, 
                             firstColumn + periodIndex + 1,
-                            (object)("=" + currentAddress + "/" + parallelAddress + "-1"));
+                            ("=" + currentAddress + "/" + parallelAddress + "-1"));
                         this.activeworksheet.Cells.get__Default(firstRow + accountOffset + 1, 
                             firstColumn + periodIndex + 1).NumberFormat = "0.00%";
                     }
@@ -703,7 +703,7 @@ namespace Data_Arranger
             else
             {
                 Range cells = this.activeworksheet.Cells;
-                Range selection = cells.get_Range((object)this.inputRange, Type.Missing);
+                Range selection = cells.get_Range(this.inputRange, Type.Missing);
                 int periodIndex = 0;
                 int col = firstColumn + 1;
                 foreach (string endPeriod in endPeriods)
@@ -711,12 +711,12 @@ namespace Data_Arranger
                     // Pair labels are plain text joined by a hyphen, written right of the title
                     // cell in pair order.
                     this.activeworksheet.Cells.set__Default(firstRow, col, 
-                        (object)(startPeriods[periodIndex] + "-" + endPeriod));
+                        (startPeriods[periodIndex] + "-" + endPeriod));
                     ++periodIndex;
                     ++col;
                 }
                 this.activeworksheet.Cells.set__Default(firstRow, 
-                    firstColumn, (object)"Average Annual Growth Rate");
+                    firstColumn, "Average Annual Growth Rate");
                 // Starts at 1 so account rows begin directly below the label row.
                 int accountOffset = 1;
                 foreach (int accountKey in selectedAccountsIndex)
@@ -727,7 +727,7 @@ namespace Data_Arranger
                     int accountRow = this.accountsIndex[position].Value;
                     string nameAddress = this.GetCellAddress(accountRow, selection.Column);
                     this.activeworksheet.Cells.set__Default(firstRow + accountOffset, 
-                        firstColumn, (object)("=" + nameAddress));
+                        firstColumn, ("=" + nameAddress));
                     for (int pairIndex = 0; pairIndex < this.toFromPeriods.Rows.Count; ++pairIndex)
                     {
                         int column = selection.Column + 1;
@@ -831,7 +831,7 @@ namespace Data_Arranger
                         // Example with Balance Sheet, account row 5, start in column D and end in
                         // column F: "=((F5/(D5))-1)/2.5".
                         this.activeworksheet.Cells.set__Default(firstRow + accountOffset, firstColumn + pairIndex + 1, 
-                            (object)("=((" + endAddress + endAnnualize + "/(" + startAddress + startAnnualize + "))-1)/" + duration.ToString()));
+                            ("=((" + endAddress + endAnnualize + "/(" + startAddress + startAnnualize + "))-1)/" + duration.ToString()));
                         this.activeworksheet.Cells.get__Default(firstRow + accountOffset, firstColumn + pairIndex + 1).NumberFormat = "0.00%";
                     }
                     ++accountOffset;
@@ -859,18 +859,18 @@ namespace Data_Arranger
             else
             {
                 Range cells = this.activeworksheet.Cells;
-                Range selection = cells.get_Range((object)this.inputRange, Type.Missing);
+                Range selection = cells.get_Range(this.inputRange, Type.Missing);
                 int periodIndex = 0;
                 int col = firstColumn + 1;
                 foreach (string endPeriod in endPeriods)
                 {
                     this.activeworksheet.Cells.set__Default(firstRow, col, 
-                        (object)(startPeriods[periodIndex] + "-" + endPeriod));
+                        (startPeriods[periodIndex] + "-" + endPeriod));
                     ++periodIndex;
                     ++col;
                 }
                 this.activeworksheet.Cells.set__Default(firstRow,
-                    firstColumn, (object)"CAGR");
+                    firstColumn, "CAGR");
                 int accountOffset = 1;
                 foreach (int accountKey in selectedAccountsIndex)
                 {
@@ -975,7 +975,7 @@ namespace Data_Arranger
                         // 2.5: "=(F5/(D5))^(1/2.5)-1".
                         this.activeworksheet.Cells.set__Default(firstRow + accountOffset,
                             firstColumn + pairIndex + 1,
-                            (object)("=(" + endAddress + endAnnualize + "/(" + startAddress + startAnnualize + "))^(1/" + duration.ToString() + ")-1"));
+                            ("=(" + endAddress + endAnnualize + "/(" + startAddress + startAnnualize + "))^(1/" + duration.ToString() + ")-1"));
                         this.activeworksheet.Cells.get__Default(firstRow + accountOffset,
                             firstColumn + pairIndex + 1).NumberFormat = "0.00%";
                     }
@@ -1005,7 +1005,7 @@ namespace Data_Arranger
                 {
                     // The output address is parsed on every click, so a typed or handed-over
                     // address is validated only here.
-                    outputCell = cells.get_Range((object)this.tbOutputCell.Text, Type.Missing);
+                    outputCell = cells.get_Range(this.tbOutputCell.Text, Type.Missing);
                 }
                 catch
                 {
@@ -1062,9 +1062,8 @@ namespace Data_Arranger
                     this.ExportParallelPeriods(selectedAccountsIndex, outputRow, column);
                 if (this.rbAverageRate.Checked)
                     this.ExportAverageGrowthRate(selectedAccountsIndex, outputRow, column);
-                if (!this.rbCAGR.Checked)
-                    return;
-                this.ExportCAGR(selectedAccountsIndex, outputRow, column);
+                if (this.rbCAGR.Checked)
+                    this.ExportCAGR(selectedAccountsIndex, outputRow, column);
             }
         }
 
@@ -1115,7 +1114,7 @@ namespace Data_Arranger
             // Setting Parent to this form places the help form inside this form as a child
             // control.
             CAGRCalcHelp cagrCalcHelp = new CAGRCalcHelp();
-            cagrCalcHelp.Parent = (Control)this;
+            cagrCalcHelp.Parent = this;
             cagrCalcHelp.Show();
         }
 
@@ -1215,10 +1214,10 @@ namespace Data_Arranger
             this.bUpdateInput.Text = "Update Input";
             this.bUpdateInput.UseVisualStyleBackColor = true;
             this.bUpdateInput.Click += new EventHandler(this.bUpdateInput_Click);
-            this.groupBox1.Controls.Add((Control)this.rbCAGR);
-            this.groupBox1.Controls.Add((Control)this.rbAverageRate);
-            this.groupBox1.Controls.Add((Control)this.rbParallelPeriod);
-            this.groupBox1.Controls.Add((Control)this.rbPreviousPeriod);
+            this.groupBox1.Controls.Add(this.rbCAGR);
+            this.groupBox1.Controls.Add(this.rbAverageRate);
+            this.groupBox1.Controls.Add(this.rbParallelPeriod);
+            this.groupBox1.Controls.Add(this.rbPreviousPeriod);
             this.groupBox1.Location = new System.Drawing.Point(12, 44);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(272, 114);
@@ -1287,13 +1286,13 @@ namespace Data_Arranger
             this.bHelp.Text = "Help";
             this.bHelp.UseVisualStyleBackColor = true;
             this.bHelp.Click += new EventHandler(this.bHelp_Click);
-            this.gbSelectPeriods.Controls.Add((Control)this.dgPeriods);
-            this.gbSelectPeriods.Controls.Add((Control)this.bDeletePeriod);
-            this.gbSelectPeriods.Controls.Add((Control)this.bAddPeriod);
-            this.gbSelectPeriods.Controls.Add((Control)this.dgTo);
-            this.gbSelectPeriods.Controls.Add((Control)this.dgFrom);
-            this.gbSelectPeriods.Controls.Add((Control)this.label3);
-            this.gbSelectPeriods.Controls.Add((Control)this.label2);
+            this.gbSelectPeriods.Controls.Add(this.dgPeriods);
+            this.gbSelectPeriods.Controls.Add(this.bDeletePeriod);
+            this.gbSelectPeriods.Controls.Add(this.bAddPeriod);
+            this.gbSelectPeriods.Controls.Add(this.dgTo);
+            this.gbSelectPeriods.Controls.Add(this.dgFrom);
+            this.gbSelectPeriods.Controls.Add(this.label3);
+            this.gbSelectPeriods.Controls.Add(this.label2);
             this.gbSelectPeriods.Location = new System.Drawing.Point(294, 44);
             this.gbSelectPeriods.Name = "gbSelectPeriods";
             this.gbSelectPeriods.Size = new System.Drawing.Size(255, 446);
@@ -1363,15 +1362,15 @@ namespace Data_Arranger
             this.label2.Size = new System.Drawing.Size(33, 13);
             this.label2.TabIndex = 0;
             this.label2.Text = "From:";
-            this.groupBox3.Controls.Add((Control)this.dgAccounts);
+            this.groupBox3.Controls.Add(this.dgAccounts);
             this.groupBox3.Location = new System.Drawing.Point(12, 242);
             this.groupBox3.Name = "groupBox3";
             this.groupBox3.Size = new System.Drawing.Size(272, 248);
             this.groupBox3.TabIndex = 11;
             this.groupBox3.TabStop = false;
             this.groupBox3.Text = "Select Accounts:";
-            this.groupBox2.Controls.Add((Control)this.rbIncomeStatement);
-            this.groupBox2.Controls.Add((Control)this.rbBalanceSheet);
+            this.groupBox2.Controls.Add(this.rbIncomeStatement);
+            this.groupBox2.Controls.Add(this.rbBalanceSheet);
             this.groupBox2.Location = new System.Drawing.Point(12, 164);
             this.groupBox2.Name = "groupBox2";
             this.groupBox2.Size = new System.Drawing.Size(272, 72);
@@ -1397,17 +1396,17 @@ namespace Data_Arranger
             this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(562, 525);
-            this.Controls.Add((Control)this.groupBox2);
-            this.Controls.Add((Control)this.groupBox3);
-            this.Controls.Add((Control)this.gbSelectPeriods);
-            this.Controls.Add((Control)this.bHelp);
-            this.Controls.Add((Control)this.bCalcAndExport);
-            this.Controls.Add((Control)this.tbOutputCell);
-            this.Controls.Add((Control)this.label4);
-            this.Controls.Add((Control)this.groupBox1);
-            this.Controls.Add((Control)this.bUpdateInput);
-            this.Controls.Add((Control)this.label1);
-            this.Controls.Add((Control)this.tbDataRange);
+            this.Controls.Add(this.groupBox2);
+            this.Controls.Add(this.groupBox3);
+            this.Controls.Add(this.gbSelectPeriods);
+            this.Controls.Add(this.bHelp);
+            this.Controls.Add(this.bCalcAndExport);
+            this.Controls.Add(this.tbOutputCell);
+            this.Controls.Add(this.label4);
+            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.bUpdateInput);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.tbDataRange);
             this.Icon = (System.Drawing.Icon)componentResourceManager.GetObject("$this.Icon");
             this.MaximumSize = new System.Drawing.Size(578, 563);
             this.MinimumSize = new System.Drawing.Size(578, 563);
