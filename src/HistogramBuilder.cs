@@ -230,7 +230,7 @@ namespace Data_Arranger
             Array values;
             // A single cell's Value is the value itself rather than an array.
             values = input.Value as Array ?? new object[] { input.Value };
-            double tempD = 0;
+            double parsedValue = 0;
 
             if (input.Value == null || values.Cast<object>().All(value => value == null))
             {
@@ -267,8 +267,8 @@ namespace Data_Arranger
             {
                 if (o == null)
                     continue;
-                if (Double.TryParse(o.ToString(), out tempD))
-                    rawData.Add(tempD);
+                if (Double.TryParse(o.ToString(), out parsedValue))
+                    rawData.Add(parsedValue);
             }
             // A range whose cells hold no numbers leaves nothing to describe or bin.
             if (rawData.Count == 0)
@@ -290,14 +290,14 @@ namespace Data_Arranger
             tbStDev.Text = (CalculateStDev(rawData) / CalculateAverage(rawData)).ToString("0.##%");
             tbLeft1SD.Text = CalculateLeft1StDev(rawData).ToString("0.##%");
             tbLeft2SD.Text = CalculateLeft2StDev(rawData).ToString("0.##%");
-            tbLeftBorder.Text = CalculateLeftBorder(rawData).ToString(percentFormat);
+            tbLeftBorder.Text = Calculate5PercentBorder(rawData).ToString(percentFormat);
             // Reversing to descending order lets the right-tail methods scan from the largest
-            // value and makes CalculateLeftBorder pick the value 5% in from the top; the Sort that
-            // follows restores ascending order for binning.
+            // value and makes Calculate5PercentBorder pick the value 5% in from the top; the Sort
+            // that follows restores ascending order for binning.
             rawData.Reverse();
             tbRight1SD.Text = CalculateRight1StDev(rawData).ToString("0.##%");
             tbRight2SD.Text = CalculateRight2StDev(rawData).ToString("0.##%");
-            tbRightBorder.Text = CalculateLeftBorder(rawData).ToString(percentFormat);
+            tbRightBorder.Text = Calculate5PercentBorder(rawData).ToString(percentFormat);
             rawData.Sort();
 
             // Default bin count proposed after each read.
@@ -377,7 +377,7 @@ namespace Data_Arranger
             int lpos = 0;
             while (lpos < dlist.Count && dlist[lpos] <= threshold)
                 lpos += 1;
-            result = (double.Parse(lpos.ToString())) / (double.Parse(dlist.Count.ToString()));
+            result = (double)lpos / dlist.Count;
             return result;
         }
         /// <summary>
@@ -390,7 +390,7 @@ namespace Data_Arranger
             int lpos = 0;
             while (lpos < dlist.Count && dlist[lpos] <= threshold)
                 lpos += 1;
-            result = (double.Parse(lpos.ToString())) / (double.Parse(dlist.Count.ToString()));
+            result = (double)lpos / dlist.Count;
             return result;
         }
         /// <summary>
@@ -404,7 +404,7 @@ namespace Data_Arranger
             int rpos = 0;
             while (rpos < dlist.Count && dlist[rpos] >= threshold)
                 rpos += 1;
-            result = (double.Parse(rpos.ToString())) / (double.Parse(dlist.Count.ToString()));
+            result = (double)rpos / dlist.Count;
             return result;
         }
         /// <summary>
@@ -417,7 +417,7 @@ namespace Data_Arranger
             int rpos = 0;
             while (rpos < dlist.Count && dlist[rpos] >= threshold)
                 rpos += 1;
-            result = (double.Parse(rpos.ToString())) / (double.Parse(dlist.Count.ToString()));
+            result = (double)rpos / dlist.Count;
             return result;
         }
         /// <summary>
@@ -425,7 +425,7 @@ namespace Data_Arranger
         /// to even: 100 values give index 5, and 10 values give 0.5, rounded to 0, the first
         /// element. On a descending list the same call yields the upper 5% border.
         /// </summary>
-        private double CalculateLeftBorder(List<double> dlist)
+        private double Calculate5PercentBorder(List<double> dlist)
         {
             double result = 0;
             double standard = 0.05;
@@ -471,10 +471,9 @@ namespace Data_Arranger
                     // Convert.ToInt32 rounds share times count to a whole number of samples.
                     int numberOfSamplesWithinRange = Convert.ToInt32(borderTotalRange * rawData.Count);
 
-                    // slowerPos counts the samples taken and starts at 2 because both extremes are
-                    // already taken as the initial sides; lpos and rpos point at the next value
-                    // inward on each side.
-                    int slowerPos = 2;
+                    // samplesTaken starts at 2 because both extremes are already taken as the
+                    // initial sides; lpos and rpos point at the next value inward on each side.
+                    int samplesTaken = 2;
                     int lpos = 1; //index
                     int rpos = rawData.Count - 2; //index
                     double sideOne = rawData[0];
@@ -484,7 +483,7 @@ namespace Data_Arranger
                     // that side inward, so sideOne and sideTwo end as the last value taken on each
                     // side. For 1,2,3,4,10 (mean 4) and share 0.8, the target is 4: sideOne
                     // becomes 2, then 3, the count reaches 4, and the edges are 3 and 10.
-                    while (slowerPos < numberOfSamplesWithinRange)
+                    while (samplesTaken < numberOfSamplesWithinRange)
                     {
                         if ((mean - rawData[lpos]) > (rawData[rpos] - mean))
                         {
@@ -496,7 +495,7 @@ namespace Data_Arranger
                             sideTwo = rawData[rpos];
                             rpos--;
                         }
-                        slowerPos++;
+                        samplesTaken++;
                     }
 
                     string percentFormat = "";
@@ -637,20 +636,20 @@ namespace Data_Arranger
                     DataRow histogramRow = histogramDataTable.NewRow();
                     histogramRow[0] = "% of total";
 
-                    double count = (double)rawData.Count;
+                    double count = rawData.Count;
 
-                    List<double> temp = new List<double>();
-                    int jumper = 0;
+                    List<double> binValues = new List<double>();
+                    int dataIndex = 0;
                     // The first bin takes every value at or below the first bin end, inclusive,
                     // scanning up from the smallest value.
-                    while (jumper < rawData.Count && leftSideBorder >= rawData[jumper])
+                    while (dataIndex < rawData.Count && leftSideBorder >= rawData[dataIndex])
                     {
-                        temp.Add(rawData[jumper]);
-                        jumper++;
+                        binValues.Add(rawData[dataIndex]);
+                        dataIndex++;
                     }
 
-                    double binPercent = (double)temp.Count / count;
-                    histogramData.Add(temp);
+                    double binPercent = binValues.Count / count;
+                    histogramData.Add(binValues);
 
                     // The first bin has no lower bound, so its From cell is blank; the To cell of
                     // the last bin is blank for the same reason.
@@ -663,43 +662,43 @@ namespace Data_Arranger
                     // Interior edges split [left, right] into binsCount-2 equal steps, and the
                     // last edge equals right. For example, left 0, right 10 and 4 bins give edges
                     // 5 and 10, and the bins are <=0, (0,5), [5,10) and >=10.
-                    List<double> in_between_ranges = new List<double>();
+                    List<double> inBetweenRanges = new List<double>();
                     for (int i = 1; i < binsCount - 1; i++)
                     {
-                        in_between_ranges.Add(leftSideBorder + (rightSideBorder - leftSideBorder) * i / (binsCount - 2));
+                        inBetweenRanges.Add(leftSideBorder + (rightSideBorder - leftSideBorder) * i / (binsCount - 2));
                     }
 
                     int column = 2;
                     for (int iCol = 0; iCol < binsCount - 2; iCol++)
                     {
-                        temp = new List<double>();
+                        binValues = new List<double>();
 
                         // Interior bins take values strictly below their upper edge, and the bound
                         // check stops the walk when the list runs out.
-                        while (jumper < rawData.Count && in_between_ranges[iCol] > rawData[jumper])
+                        while (dataIndex < rawData.Count && inBetweenRanges[iCol] > rawData[dataIndex])
                         {
-                            temp.Add(rawData[jumper]);
-                            jumper++;
+                            binValues.Add(rawData[dataIndex]);
+                            dataIndex++;
                         }
 
-                        binPercent = (double)temp.Count / count;
-                        histogramData.Add(temp);
+                        binPercent = binValues.Count / count;
+                        histogramData.Add(binValues);
 
                         fromRow[column] = lastBinDoubleEnd.ToString();
-                        toRow[column] = in_between_ranges[iCol].ToString();
+                        toRow[column] = inBetweenRanges[iCol].ToString();
                         histogramRow[column] = binPercent.ToString("0.#%");
-                        lastBinDoubleEnd = in_between_ranges[iCol];
+                        lastBinDoubleEnd = inBetweenRanges[iCol];
 
                         column++;
                     }
 
-                    temp = new List<double>();
+                    binValues = new List<double>();
                     // The last bin collects every value left from the current position.
-                    for (int i = jumper; i < rawData.Count; i++)
-                        temp.Add(rawData[i]);
+                    for (int i = dataIndex; i < rawData.Count; i++)
+                        binValues.Add(rawData[i]);
 
-                    binPercent = (double)temp.Count / count;
-                    histogramData.Add(temp);
+                    binPercent = binValues.Count / count;
+                    histogramData.Add(binValues);
 
                     fromRow[column] = rightSideBorder.ToString();
                     toRow[column] = "";
@@ -814,54 +813,54 @@ namespace Data_Arranger
             histogramData = new List<List<double>>();
             DataGridViewRow dgRow2 = dgData.Rows[2];
 
-            double count = (double)rawData.Count;
+            double count = rawData.Count;
 
-            List<double> tempD = new List<double>();
-            int jumper = 0;
+            List<double> binValues = new List<double>();
+            int dataIndex = 0;
             // First bin: values at or below its To, inclusive, the same rule as in Create.
-            double binV = Double.Parse(dgRowTo.Cells[1].Value.ToString());
-            while (jumper < rawData.Count && binV >= rawData[jumper])
+            double firstBinEnd = Double.Parse(dgRowTo.Cells[1].Value.ToString());
+            while (dataIndex < rawData.Count && firstBinEnd >= rawData[dataIndex])
             {
-                tempD.Add(rawData[jumper]);
-                jumper++;
+                binValues.Add(rawData[dataIndex]);
+                dataIndex++;
             }
-            double binP = (double)tempD.Count / count;
-            histogramData.Add(tempD);
-            dgRow2.Cells[1].Value = binP.ToString("0.#%");
+            double binPercent = binValues.Count / count;
+            histogramData.Add(binValues);
+            dgRow2.Cells[1].Value = binPercent.ToString("0.#%");
 
-            double lastBinDoubleEnd = binV;
+            double lastBinDoubleEnd = firstBinEnd;
 
             List<double> allBinDoubleEnds = new List<double>();
             // Collects the interior upper edges in column order, so index iter-2 maps grid column
             // iter to its edge.
             for (int iter = 2; iter < finalBinIndex; iter++)
             {
-                double itBinV = Double.Parse(dgRowTo.Cells[iter].Value.ToString());
-                allBinDoubleEnds.Add(itBinV);
+                double binEnd = Double.Parse(dgRowTo.Cells[iter].Value.ToString());
+                allBinDoubleEnds.Add(binEnd);
             }
 
             for (int iter = 2; iter < finalBinIndex; iter++)
             {
-                tempD = new List<double>();
+                binValues = new List<double>();
                 // Interior bins take values strictly below their To edge.
-                while (jumper < rawData.Count && allBinDoubleEnds[iter - 2] > rawData[jumper])
+                while (dataIndex < rawData.Count && allBinDoubleEnds[iter - 2] > rawData[dataIndex])
                 {
-                    tempD.Add(rawData[jumper]);
-                    jumper++;
+                    binValues.Add(rawData[dataIndex]);
+                    dataIndex++;
                 }
-                binP = (double)tempD.Count / count;
-                histogramData.Add(tempD);
-                dgRow2.Cells[iter].Value = binP.ToString("0.#%");
+                binPercent = binValues.Count / count;
+                histogramData.Add(binValues);
+                dgRow2.Cells[iter].Value = binPercent.ToString("0.#%");
                 lastBinDoubleEnd = allBinDoubleEnds[iter - 2];
             }
 
-            tempD = new List<double>();
+            binValues = new List<double>();
             // The last bin takes every value left.
-            for (int i = jumper; i < rawData.Count; i++)
-                tempD.Add(rawData[i]);
-            binP = (double)tempD.Count / count;
-            histogramData.Add(tempD);
-            dgRow2.Cells[finalBinIndex].Value = binP.ToString("0.#%");
+            for (int i = dataIndex; i < rawData.Count; i++)
+                binValues.Add(rawData[i]);
+            binPercent = binValues.Count / count;
+            histogramData.Add(binValues);
+            dgRow2.Cells[finalBinIndex].Value = binPercent.ToString("0.#%");
 
             histogramOK = true;
         }
@@ -1038,8 +1037,8 @@ namespace Data_Arranger
             int outer = 0;
             while (outer < histogramData.Count)
             {
-                double tempD = (double)histogramData[outer].Count / allRawCount;
-                activeworksheet.Cells[startingRow, startingColumn + outer + 1] = tempD.ToString("0.#%");
+                double binShare = histogramData[outer].Count / allRawCount;
+                activeworksheet.Cells[startingRow, startingColumn + outer + 1] = binShare.ToString("0.#%");
                 outer++;
             }
         }
@@ -1123,25 +1122,25 @@ namespace Data_Arranger
                 labelFormat = "0.###";
             }
 
-            double doub = Double.Parse(rowTo.Cells[1].Value.ToString());
-            string lbl = "X<" + doub.ToString(labelFormat);
-            chartLabels.Add(lbl);
+            double binEnd = Double.Parse(rowTo.Cells[1].Value.ToString());
+            string chartLabel = "X<" + binEnd.ToString(labelFormat);
+            chartLabels.Add(chartLabel);
 
             int maxCols = dgData.Columns.Count - 1;
-            double cDouble = 0;
+            double binStart = 0;
             for (int i = 2; i < maxCols; i++)
             {
-                doub = Double.Parse(rowTo.Cells[i].Value.ToString());
-                cDouble = Double.Parse(rowFrom.Cells[i].Value.ToString());
+                binEnd = Double.Parse(rowTo.Cells[i].Value.ToString());
+                binStart = Double.Parse(rowFrom.Cells[i].Value.ToString());
 
-                lbl = cDouble.ToString(labelFormat) + "<X<" + doub.ToString(labelFormat);
-                chartLabels.Add(lbl);
+                chartLabel = binStart.ToString(labelFormat) + "<X<" + binEnd.ToString(labelFormat);
+                chartLabels.Add(chartLabel);
             }
 
             // maxCols is the last grid column, whose From cell holds the last bin start.
-            cDouble = Double.Parse(rowFrom.Cells[maxCols].Value.ToString());
-            lbl = cDouble.ToString(labelFormat) + "<X";
-            chartLabels.Add(lbl);
+            binStart = Double.Parse(rowFrom.Cells[maxCols].Value.ToString());
+            chartLabel = binStart.ToString(labelFormat) + "<X";
+            chartLabels.Add(chartLabel);
 
             return chartLabels;
         }
@@ -1153,12 +1152,12 @@ namespace Data_Arranger
         {
             activeworksheet.Cells[startingRow, startingColumn] = "Range:";
 
-            int columntCounter = startingColumn + 1;
+            int columnCounter = startingColumn + 1;
 
             foreach (string each in chartLabels)
             {
-                activeworksheet.Cells[startingRow, columntCounter] = each;
-                columntCounter++;
+                activeworksheet.Cells[startingRow, columnCounter] = each;
+                columnCounter++;
             }
         }
 
