@@ -271,19 +271,19 @@ namespace Data_Arranger
             double num = 0;
             // A cleared cell holds DBNull. Its ToString() is "", which fails TryParse below and
             // shows the error.
-            string stringed = dgDPCR.CurrentCell.Value.ToString();
+            string cellText = dgDPCR.CurrentCell.Value.ToString();
             bool percentage = false;
 
             // A trailing "%" is stripped and remembered so the number is read as a percent.
-            if (stringed.Length > 0 && stringed.Substring(stringed.Length - 1) == "%")
+            if (cellText.Length > 0 && cellText.Substring(cellText.Length - 1) == "%")
             {
-                stringed = stringed.Substring(0, stringed.Length - 1);
+                cellText = cellText.Substring(0, cellText.Length - 1);
                 percentage = true;
             }
 
             // Checking for valid inputs
 
-            if (!double.TryParse(stringed, out num))
+            if (!double.TryParse(cellText, out num))
             {
                 MessageBox.Show("Error: The input is not a number");
             }
@@ -318,11 +318,11 @@ namespace Data_Arranger
             }
             else
             {
-                string stringed = dgCRM.CurrentCell.Value.ToString();
+                string cellText = dgCRM.CurrentCell.Value.ToString();
 
                 // Checking for valid inputs
 
-                if (!double.TryParse(stringed, out num))
+                if (!double.TryParse(cellText, out num))
                 {
                     MessageBox.Show("Error: The input is not a number");
                     // Invalid input is blanked rather than kept, so it can never be saved. The
@@ -347,20 +347,20 @@ namespace Data_Arranger
             }
             // Each box is checked in turn with the same steps: reject empty, strip "%", parse,
             // scale to a fraction, then store as "0.##%" text.
-            String a = tb2YMargin.Text;
+            String margin2YText = tb2YMargin.Text;
             double num = 0;
             bool percentage = false;
 
             // Only reached when the text is non-empty, so the last character always exists.
-            if (a.Substring(a.Length - 1) == "%")
+            if (margin2YText.Substring(margin2YText.Length - 1) == "%")
             {
-                a = a.Substring(0, a.Length - 1);
+                margin2YText = margin2YText.Substring(0, margin2YText.Length - 1);
                 percentage = true;
             }
 
             // Checking for valid inputs
 
-            if (!double.TryParse(a, out num))
+            if (!double.TryParse(margin2YText, out num))
             {
                 MessageBox.Show("Error: The input is not a number");
                 return;
@@ -371,7 +371,7 @@ namespace Data_Arranger
                     num = num / 100;
                 // For example, "2" becomes 0.02 and then "2%". This normalised text, not the raw
                 // input, is what gets written to the sheet.
-                a = num.ToString("0.##%");
+                margin2YText = num.ToString("0.##%");
             }
 
             //------------------
@@ -380,18 +380,18 @@ namespace Data_Arranger
                 MessageBox.Show("Error: Not all margin data exists");
                 return;
             }
-            String b = tb5YMargin.Text;
+            String margin5YText = tb5YMargin.Text;
             percentage = false;
 
-            if (b.Substring(b.Length - 1) == "%")
+            if (margin5YText.Substring(margin5YText.Length - 1) == "%")
             {
-                b = b.Substring(0, b.Length - 1);
+                margin5YText = margin5YText.Substring(0, margin5YText.Length - 1);
                 percentage = true;
             }
 
             // Checking for valid inputs
 
-            if (!double.TryParse(b, out num))
+            if (!double.TryParse(margin5YText, out num))
             {
                 MessageBox.Show("Error: The input is not a number");
                 return;
@@ -400,7 +400,7 @@ namespace Data_Arranger
             {
                 if (percentage || num > 1)
                     num = num / 100;
-                b = num.ToString("0.##%");
+                margin5YText = num.ToString("0.##%");
             }
 
             //------------------
@@ -410,18 +410,18 @@ namespace Data_Arranger
                 MessageBox.Show("Error: Not all margin data exists");
                 return;
             }
-            String c = tb10YMargin.Text;
+            String margin10YText = tb10YMargin.Text;
             percentage = false;
 
-            if (c.Substring(c.Length - 1) == "%")
+            if (margin10YText.Substring(margin10YText.Length - 1) == "%")
             {
-                c = c.Substring(0, c.Length - 1);
+                margin10YText = margin10YText.Substring(0, margin10YText.Length - 1);
                 percentage = true;
             }
 
             // Checking for valid inputs
 
-            if (!double.TryParse(c, out num))
+            if (!double.TryParse(margin10YText, out num))
             {
                 MessageBox.Show("Error: The input is not a number");
                 return;
@@ -430,7 +430,7 @@ namespace Data_Arranger
             {
                 if (percentage || num > 1)
                     num = num / 100;
-                c = num.ToString("0.##%");
+                margin10YText = num.ToString("0.##%");
             }
 
             //------------------
@@ -440,18 +440,18 @@ namespace Data_Arranger
                 MessageBox.Show("Error: Not all margin data exists");
                 return;
             }
-            String d = tb20YMargin.Text;
+            String margin20YText = tb20YMargin.Text;
             percentage = false;
 
-            if (d.Substring(d.Length - 1) == "%")
+            if (margin20YText.Substring(margin20YText.Length - 1) == "%")
             {
-                d = d.Substring(0, d.Length - 1);
+                margin20YText = margin20YText.Substring(0, margin20YText.Length - 1);
                 percentage = true;
             }
 
             // Checking for valid inputs
 
-            if (!double.TryParse(d, out num))
+            if (!double.TryParse(margin20YText, out num))
             {
                 MessageBox.Show("Error: The input is not a number");
                 return;
@@ -460,7 +460,7 @@ namespace Data_Arranger
             {
                 if (percentage || num > 1)
                     num = num / 100;
-                d = num.ToString("0.##%");
+                margin20YText = num.ToString("0.##%");
             }
 
             // Writing to the database
@@ -489,10 +489,10 @@ namespace Data_Arranger
                 if (foundWorksheet)
                 {
                     Excel.Worksheet currentWs = (Excel.Worksheet)tempDB.Sheets["LongTermDebtPremium"];
-                    currentWs.Cells[1, 2] = a;
-                    currentWs.Cells[2, 2] = b;
-                    currentWs.Cells[3, 2] = c;
-                    currentWs.Cells[4, 2] = d;
+                    currentWs.Cells[1, 2] = margin2YText;
+                    currentWs.Cells[2, 2] = margin5YText;
+                    currentWs.Cells[3, 2] = margin10YText;
+                    currentWs.Cells[4, 2] = margin20YText;
                     Marshal.ReleaseComObject(currentWs);
                 }
                 else
@@ -501,10 +501,10 @@ namespace Data_Arranger
                     // can find it later.
                     Excel.Worksheet currentWs = (Excel.Worksheet)tempDB.Sheets.Add();
                     currentWs.Name = "LongTermDebtPremium";
-                    currentWs.Cells[1, 2] = a;
-                    currentWs.Cells[2, 2] = b;
-                    currentWs.Cells[3, 2] = c;
-                    currentWs.Cells[4, 2] = d;
+                    currentWs.Cells[1, 2] = margin2YText;
+                    currentWs.Cells[2, 2] = margin5YText;
+                    currentWs.Cells[3, 2] = margin10YText;
+                    currentWs.Cells[4, 2] = margin20YText;
                     Marshal.ReleaseComObject(currentWs);
                 }
 
@@ -520,10 +520,10 @@ namespace Data_Arranger
                 Excel.Workbook tempDB = excelapp.Workbooks.Add();
                 Excel.Worksheet currentWs = (Excel.Worksheet)tempDB.ActiveSheet;
                 currentWs.Name = "LongTermDebtPremium";
-                currentWs.Cells[1, 2] = a;
-                currentWs.Cells[2, 2] = b;
-                currentWs.Cells[3, 2] = c;
-                currentWs.Cells[4, 2] = d;
+                currentWs.Cells[1, 2] = margin2YText;
+                currentWs.Cells[2, 2] = margin5YText;
+                currentWs.Cells[3, 2] = margin10YText;
+                currentWs.Cells[4, 2] = margin20YText;
                 tempDB.SaveAs(Path.GetFullPath("LantadexToolsData.xlsx"));
 
                 Marshal.ReleaseComObject(currentWs);
@@ -684,19 +684,19 @@ namespace Data_Arranger
             }
             // Same percent normalisation as elsewhere: strip "%", parse, then divide by 100 if a
             // percent sign was present or the value is over 1.
-            String c = tb10YMargin.Text;
+            String margin10YText = tb10YMargin.Text;
             bool percentage = false;
 
-            if (c.Substring(c.Length - 1) == "%")
+            if (margin10YText.Substring(margin10YText.Length - 1) == "%")
             {
-                c = c.Substring(0, c.Length - 1);
+                margin10YText = margin10YText.Substring(0, margin10YText.Length - 1);
                 percentage = true;
             }
 
             // Checking for valid inputs
 
             double margin10Y = 0;
-            if (!double.TryParse(c, out margin10Y))
+            if (!double.TryParse(margin10YText, out margin10Y))
             {
                 MessageBox.Show("Error: The input is not a number");
                 return;
@@ -714,19 +714,19 @@ namespace Data_Arranger
                 MessageBox.Show("Error: Not all margin data exists");
                 return;
             }
-            String d = tb20YMargin.Text;
+            String margin20YText = tb20YMargin.Text;
             percentage = false;
 
-            if (d.Substring(d.Length - 1) == "%")
+            if (margin20YText.Substring(margin20YText.Length - 1) == "%")
             {
-                d = d.Substring(0, d.Length - 1);
+                margin20YText = margin20YText.Substring(0, margin20YText.Length - 1);
                 percentage = true;
             }
 
             // Checking for valid inputs
 
             double margin20Y = 0;
-            if (!double.TryParse(d, out margin20Y))
+            if (!double.TryParse(margin20YText, out margin20Y))
             {
                 MessageBox.Show("Error: The input is not a number");
                 return;
@@ -761,18 +761,18 @@ namespace Data_Arranger
                     MessageBox.Show("Error: Not all margin data exists");
                     return;
                 }
-                String a = tb2YMargin.Text;
+                String margin2YText = tb2YMargin.Text;
                 percentage = false;
 
-                if (a.Substring(a.Length - 1) == "%")
+                if (margin2YText.Substring(margin2YText.Length - 1) == "%")
                 {
-                    a = a.Substring(0, a.Length - 1);
+                    margin2YText = margin2YText.Substring(0, margin2YText.Length - 1);
                     percentage = true;
                 }
 
                 // Checking for valid inputs
 
-                if (!double.TryParse(a, out margin2Y))
+                if (!double.TryParse(margin2YText, out margin2Y))
                 {
                     MessageBox.Show("Error: The input is not a number");
                     return;
@@ -791,18 +791,18 @@ namespace Data_Arranger
                     MessageBox.Show("Error: Not all margin data exists");
                     return;
                 }
-                String b = tb5YMargin.Text;
+                String margin5YText = tb5YMargin.Text;
                 percentage = false;
 
-                if (b.Substring(b.Length - 1) == "%")
+                if (margin5YText.Substring(margin5YText.Length - 1) == "%")
                 {
-                    b = b.Substring(0, b.Length - 1);
+                    margin5YText = margin5YText.Substring(0, margin5YText.Length - 1);
                     percentage = true;
                 }
 
                 // Checking for valid inputs
 
-                if (!double.TryParse(b, out margin5Y))
+                if (!double.TryParse(margin5YText, out margin5Y))
                 {
                     MessageBox.Show("Error: The input is not a number");
                     return;
@@ -831,18 +831,18 @@ namespace Data_Arranger
                     MessageBox.Show("Error: Not all margin data exists");
                     return;
                 }
-                String b = tb5YMargin.Text;
+                String margin5YText = tb5YMargin.Text;
                 percentage = false;
 
-                if (b.Substring(b.Length - 1) == "%")
+                if (margin5YText.Substring(margin5YText.Length - 1) == "%")
                 {
-                    b = b.Substring(0, b.Length - 1);
+                    margin5YText = margin5YText.Substring(0, margin5YText.Length - 1);
                     percentage = true;
                 }
 
                 // Checking for valid inputs
 
-                if (!double.TryParse(b, out margin5Y))
+                if (!double.TryParse(margin5YText, out margin5Y))
                 {
                     MessageBox.Show("Error: The input is not a number");
                     return;
@@ -926,18 +926,18 @@ namespace Data_Arranger
             }
             else
             {
-                String a = tbCompanyYield.Text;
+                String yieldText = tbCompanyYield.Text;
                 bool percentage = false;
 
-                if (a.Substring(a.Length - 1) == "%")
+                if (yieldText.Substring(yieldText.Length - 1) == "%")
                 {
-                    a = a.Substring(0, a.Length - 1);
+                    yieldText = yieldText.Substring(0, yieldText.Length - 1);
                     percentage = true;
                 }
 
                 // Checking for valid inputs
 
-                if (!double.TryParse(a, out cYield))
+                if (!double.TryParse(yieldText, out cYield))
                 {
                     MessageBox.Show("Error: Company debt yield is not a number");
                     return;
@@ -975,18 +975,18 @@ namespace Data_Arranger
             }
             else
             {
-                String a = tbLBYield.Text;
+                String yieldText = tbLBYield.Text;
                 bool percentage = false;
 
-                if (a.Substring(a.Length - 1) == "%")
+                if (yieldText.Substring(yieldText.Length - 1) == "%")
                 {
-                    a = a.Substring(0, a.Length - 1);
+                    yieldText = yieldText.Substring(0, yieldText.Length - 1);
                     percentage = true;
                 }
 
                 // Checking for valid inputs
 
-                if (!double.TryParse(a, out lbYield))
+                if (!double.TryParse(yieldText, out lbYield))
                 {
                     MessageBox.Show("Error: Lower bound risk free yield is not a number");
                     return;
@@ -1026,18 +1026,18 @@ namespace Data_Arranger
             }
             else
             {
-                String a = tbUBYield.Text;
+                String yieldText = tbUBYield.Text;
                 bool percentage = false;
 
-                if (a.Substring(a.Length - 1) == "%")
+                if (yieldText.Substring(yieldText.Length - 1) == "%")
                 {
-                    a = a.Substring(0, a.Length - 1);
+                    yieldText = yieldText.Substring(0, yieldText.Length - 1);
                     percentage = true;
                 }
 
                 // Checking for valid inputs
 
-                if (!double.TryParse(a, out ubYield))
+                if (!double.TryParse(yieldText, out ubYield))
                 {
                     MessageBox.Show("Error: Upper bound risk free yield is not a number");
                     return;
@@ -1087,18 +1087,18 @@ namespace Data_Arranger
                 double longDurationPremium = 0;
                 // Same normalisation as other percent inputs. A non-numeric premium stops the
                 // calculation after the unadjusted margin has already been shown.
-                String a = tbLongDurationPremium2.Text;
+                String premiumText = tbLongDurationPremium2.Text;
                 bool percentage = false;
 
-                if (a.Substring(a.Length - 1) == "%")
+                if (premiumText.Substring(premiumText.Length - 1) == "%")
                 {
-                    a = a.Substring(0, a.Length - 1);
+                    premiumText = premiumText.Substring(0, premiumText.Length - 1);
                     percentage = true;
                 }
 
                 // Checking for valid inputs
 
-                if (!double.TryParse(a, out longDurationPremium))
+                if (!double.TryParse(premiumText, out longDurationPremium))
                 {
                     MessageBox.Show("Error: Long duration premium is not a number");
                     return;
@@ -1137,18 +1137,18 @@ namespace Data_Arranger
                 MessageBox.Show("Error: Company debt margin is empty");
                 return;
             }
-            String a = tbDebtMargin.Text;
+            String marginText = tbDebtMargin.Text;
             bool percentage = false;
 
-            if (a.Substring(a.Length - 1) == "%")
+            if (marginText.Substring(marginText.Length - 1) == "%")
             {
-                a = a.Substring(0, a.Length - 1);
+                marginText = marginText.Substring(0, marginText.Length - 1);
                 percentage = true;
             }
 
             // Checking for valid inputs
 
-            if (!double.TryParse(a, out num))
+            if (!double.TryParse(marginText, out num))
             {
                 MessageBox.Show("Error: Company debt yield is not a number");
                 return;
