@@ -207,7 +207,7 @@ namespace Data_Arranger
                 }
                 catch
                 {
-                    MessageBox.Show("Error: Long term debt premium data in LantadexToolsData.xslx is corrupt");
+                    MessageBox.Show("Error: Long term debt premium data in LantadexToolsData.xlsx is corrupt");
                 }
 
             }
@@ -248,7 +248,7 @@ namespace Data_Arranger
                 }
                 catch
                 {
-                    MessageBox.Show("Error: Credit rating based debt premium data in LantadexToolsData.xslx is corrupt");
+                    MessageBox.Show("Error: Credit rating based debt premium data in LantadexToolsData.xlsx is corrupt");
                 }
             }
             // Closing and releasing tempDB so it doesn't stay open

@@ -134,7 +134,7 @@ namespace Data_Arranger.Tests
                     book.SaveAs("LantadexToolsData.xlsx");
                 }
                 DebtMarginCalc form = null;
-                Assert.Equal(new[] { "Error: Long term debt premium data in LantadexToolsData.xslx is corrupt" }, Messages(() => form = Show(new DebtMarginCalc())));
+                Assert.Equal(new[] { "Error: Long term debt premium data in LantadexToolsData.xlsx is corrupt" }, Messages(() => form = Show(new DebtMarginCalc())));
                 Assert.Equal("", Text(form, "tb2YMargin"));
                 Assert.Equal("7%", Find<DataGridView>(form, "dgDPCR").Rows[6].Cells[1].Value);
             });
