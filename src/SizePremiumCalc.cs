@@ -9,7 +9,6 @@
 using System;
 using Excel=Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
-using System.Data.OleDb;
 using System.IO;
 using System.Data;
 
@@ -100,25 +99,25 @@ namespace Data_Arranger
                 {
                     //open the sheet
                     Excel.Worksheet ws = (Excel.Worksheet)wb.Sheets["SizePremium"];
-                    string stemp1 = "", stemp2 = "";
-                    double dtemp1 = 0.0, dtemp2 = 0.0;
+                    string smallestCompanyText = "", premiumText = "";
+                    double smallestCompany = 0.0, premium = 0.0;
                     //read data and put into table
                     for (int i = 1; i <= 10; i++)
                     {
                         // An empty or non-numeric cell throws here and lands in the catch, which
                         // reports the file as corrupt. Rows filled before that point keep their
                         // new values.
-                        stemp1 = ws.Cells[i, 1].Value.ToString();
-                        dtemp1 = double.Parse(stemp1);
+                        smallestCompanyText = ws.Cells[i, 1].Value.ToString();
+                        smallestCompany = double.Parse(smallestCompanyText);
                         // Column A is shown with one decimal and group separators in the current
                         // culture, so 1234.56 becomes "1,234.6". Column B is read as a fraction,
                         // so 0.0525 shows as "5.25%" while 5.25 would show as "525%".
-                        stemp1 = dtemp1.ToString("N1");
-                        stemp2 = ws.Cells[i, 2].Value.ToString();
-                        dtemp2 = double.Parse(stemp2);
-                        stemp2 = dtemp2.ToString("0.##%");
-                        spData.Rows[i - 1].SetField("Smallest Company", stemp1);
-                        spData.Rows[i - 1].SetField("Size Premium", stemp2);
+                        smallestCompanyText = smallestCompany.ToString("N1");
+                        premiumText = ws.Cells[i, 2].Value.ToString();
+                        premium = double.Parse(premiumText);
+                        premiumText = premium.ToString("0.##%");
+                        spData.Rows[i - 1].SetField("Smallest Company", smallestCompanyText);
+                        spData.Rows[i - 1].SetField("Size Premium", premiumText);
                     }
                     //Put table into data grid
                     dgData.DataSource = null;
@@ -353,31 +352,31 @@ namespace Data_Arranger
                 return;
             }
             //Computing for the size premium
-            int r = 9;
+            int row = 9;
             // The search starts at decile 10 (row 9). The current culture's group separators from
             // the N1 format are removed before parsing, so "1,234.6" parses as 1234.6.
             string groupSeparator = System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator;
-            double smallCompany = double.Parse(spData.Rows[r][1].ToString().Replace(groupSeparator, ""));
+            double smallCompany = double.Parse(spData.Rows[row][1].ToString().Replace(groupSeparator, ""));
             //decrease index while data table value is less than equity value
-            while ((equityValue > smallCompany) && (r > 0))
+            while ((equityValue > smallCompany) && (row > 0))
             {
-                r--;
-                smallCompany = double.Parse(spData.Rows[r][1].ToString().Replace(groupSeparator, ""));
+                row--;
+                smallCompany = double.Parse(spData.Rows[row][1].ToString().Replace(groupSeparator, ""));
             }
             // The loop stops at the first row, moving upward, whose threshold is at least the
-            // equity value, and r++ steps back to the row below it. With thresholds 20000, 8000
+            // equity value, and row++ steps back to the row below it. With thresholds 20000, 8000
             // and 5000 in rows 0 to 2 and an equity of 6000, the scan stops at row 1 and picks row
             // 2 (decile 3). The result brackets the value only when thresholds fall from row 0 to
             // row 9.
-            r++;
-            // Equity at or below row 9's threshold never enters the loop. r then becomes 10 and is
-            // pulled back to the last decile.
-            if (r > 9) r = 9;
+            row++;
+            // Equity at or below row 9's threshold never enters the loop. The row then becomes 10
+            // and is pulled back to the last decile.
+            if (row > 9) row = 9;
             // If the scan ran down to row 0 with the equity still above its threshold, the first
             // decile is used.
-            if (equityValue > smallCompany) r = 0;
+            if (equityValue > smallCompany) row = 0;
             //Stored to Size Premium value
-            sizePremium = spData.Rows[r][2].ToString();
+            sizePremium = spData.Rows[row][2].ToString();
             // Only this path sets sizePremium before the form closes; each error path above leaves
             // the form open.
             this.Close();
