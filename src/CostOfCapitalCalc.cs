@@ -150,7 +150,7 @@ namespace Data_Arranger
             this.sizePremium = 0;
             this.specificPremium = 0;
             this.equityValue = 0;
-            this.debtMargin = 0;
+            this.debtValue = 0;
             this.debtMargin = 0;
             this.coe = 0;
         }
@@ -496,7 +496,7 @@ namespace Data_Arranger
         /// BetaCalc. For example, 600 and 400 pass "0.6". If either value fails to parse, an empty
         /// string is passed instead.
         /// </summary>
-        private void bBetaCalculator_Click(object sende, EventArgs e)
+        private void bBetaCalculator_Click(object sender, EventArgs e)
         {
             double eqV, dbtV;
             double eqR = 0;
@@ -508,18 +508,18 @@ namespace Data_Arranger
                 BetaCalc bc = new BetaCalc(this.tbTaxRate.Text, eqR.ToString());
                 // Results are collected when the child closes rather than returned, because the
                 // child is shown modelessly and this method returns at once.
-                bc.Closing += (sender, hargs) => betaCalc_Closing(sender, hargs);
+                bc.Closing += (child, hargs) => betaCalc_Closing(child, hargs);
                 // Registered after the result handler, so the child is detached from this owner
                 // only after its values have been copied.
-                bc.Closing += (sender, hargs) => { bc.Owner = null; };
+                bc.Closing += (child, hargs) => { bc.Owner = null; };
                 bc.Owner = this;
                 bc.Show();
             }
             else
             {
                 BetaCalc bc = new BetaCalc(this.tbTaxRate.Text, "");
-                bc.Closing += (sender, hargs) => betaCalc_Closing(sender, hargs);
-                bc.Closing += (sender, hargs) => { bc.Owner = null; };
+                bc.Closing += (child, hargs) => betaCalc_Closing(child, hargs);
+                bc.Closing += (child, hargs) => { bc.Owner = null; };
                 bc.Owner = this;
                 bc.Show();
             }
@@ -572,11 +572,11 @@ namespace Data_Arranger
         /// Opens the debt margin helper modelessly. Its results are applied in dmCalc_Closing, and
         /// it is detached from this form afterward.
         /// </summary>
-        private void bDMCalculator_Click(object sende, EventArgs e)
+        private void bDMCalculator_Click(object sender, EventArgs e)
         {
             DebtMarginCalc dmCalc = new DebtMarginCalc();
-            dmCalc.Closing += (sender, hargs) => dmCalc_Closing(sender, hargs);
-            dmCalc.Closing += (sender, hargs) => { dmCalc.Owner = null; };
+            dmCalc.Closing += (child, hargs) => dmCalc_Closing(child, hargs);
+            dmCalc.Closing += (child, hargs) => { dmCalc.Owner = null; };
             dmCalc.Owner = this;
             dmCalc.Show();
         }
@@ -626,7 +626,7 @@ namespace Data_Arranger
                 columnName = Convert.ToChar(65 + modulo).ToString() + columnName;
                 // Removing the digit before dividing leaves an exact multiple of 26. For example,
                 // 52 gives modulo 25 ('Z') and dividend 1, for "AZ".
-                dividend = (int)((dividend - modulo) / 26);
+                dividend = (dividend - modulo) / 26;
             }
 
             return columnName;
@@ -636,7 +636,7 @@ namespace Data_Arranger
         /// Hands the equity value text to the size premium helper only when it parses as a number,
         /// and an empty string otherwise.
         /// </summary>
-        private void bSPCalc_Click(object sende, EventArgs e)
+        private void bSPCalc_Click(object sender, EventArgs e)
         {
             double eqV;
             if (double.TryParse(this.tbEquityValue.Text, out eqV))
@@ -644,16 +644,16 @@ namespace Data_Arranger
                 // The original text is passed on, not the parsed eqV, so the helper gets exactly
                 // what the user typed.
                 SizePremiumCalc spCalc = new SizePremiumCalc(this.tbEquityValue.Text);
-                spCalc.Closing += (sender, hargs) => spCalc_Closing(sender, hargs);
-                spCalc.Closing += (sender, hargs) => { spCalc.Owner = null; };
+                spCalc.Closing += (child, hargs) => spCalc_Closing(child, hargs);
+                spCalc.Closing += (child, hargs) => { spCalc.Owner = null; };
                 spCalc.Owner = this;
                 spCalc.Show();
             }
             else
             {
                 SizePremiumCalc spCalc = new SizePremiumCalc("");
-                spCalc.Closing += (sender, hargs) => spCalc_Closing(sender, hargs);
-                spCalc.Closing += (sender, hargs) => { spCalc.Owner = null; };
+                spCalc.Closing += (child, hargs) => spCalc_Closing(child, hargs);
+                spCalc.Closing += (child, hargs) => { spCalc.Owner = null; };
                 spCalc.Owner = this;
                 spCalc.Show();
             }
@@ -900,7 +900,7 @@ namespace Data_Arranger
                         // At A1 with no optional premiums, this builds
                         // "=B1*B8/(B8+B9)+(B3+B7)*(1-B6)*B9/(B8+B9)", the same weighting as
                         // Calculate but linked to the cells.
-                        string wacc = "=" + colName + (row).ToString() + "*" + colName + (row + incre + 2).ToString() + "/("
+                        string wacc = "=" + colName + row.ToString() + "*" + colName + (row + incre + 2).ToString() + "/("
                                      + colName + (row + incre + 2).ToString() + "+" + colName + (row + incre + 3).ToString() + ")+("
                                      + colName + (row + 2).ToString() + "+" + colName + (row + incre + 1).ToString() + ")*(1-"
                                      + colName + (row + incre).ToString() + ")*" + colName + (row + incre + 3).ToString() + "/("
@@ -1038,7 +1038,7 @@ namespace Data_Arranger
                         this.activeworksheet.Cells[row + 1, col] = "WACC:";
                         // For example, at A1 with both premiums, tax is at B8, margin at B9,
                         // equity at B10 and debt at B11.
-                        string waccFormula = "=" + colName + (row).ToString() + "*" + colName + (row + incre + 2).ToString() + "/("
+                        string waccFormula = "=" + colName + row.ToString() + "*" + colName + (row + incre + 2).ToString() + "/("
                                              + colName + (row + incre + 2).ToString() + "+" + colName + (row + incre + 3).ToString() + ")+("
                                              + colName + (row + 2).ToString() + "+" + colName + (row + incre + 1).ToString() + ")*(1-"
                                              + colName + (row + incre).ToString() + ")*" + colName + (row + incre + 3).ToString() + "/("
