@@ -423,8 +423,8 @@ namespace Data_Arranger
                         {
                             // Decrements the quarter digit, so "Q4 2021" becomes "Q3 2021"; Q1 is
                             // handled above because it wraps into Q4 of the prior year.
-                            int qn = int.Parse(period.Substring(1, 1));
-                            result = "Q" + (qn - 1).ToString() + " " + period.Substring(3, 4);
+                            int quarter = int.Parse(period.Substring(1, 1));
+                            result = "Q" + (quarter - 1).ToString() + " " + period.Substring(3, 4);
                         }
                     }
                     else if (period[0].Equals('3') && period[1].Equals('Q'))
