@@ -531,7 +531,7 @@ namespace Data_Arranger
                 // right of the block's first column, not at periodColumns.
                 headerAddress = this.GetCellAddress(selection.Row, selection.Column + outputColumn);
                 this.activeworksheet.Cells.set__Default(firstRow, firstColumn + outputColumn
-                    , ("=" + headerAddress));
+                    , "=" + headerAddress);
                 ++outputColumn;
             }
             int accountOffset = 0;
@@ -549,7 +549,7 @@ namespace Data_Arranger
                 // Account rows start one row below the title row; the name cell is a formula
                 // pointing at the account's name in the block.
                 this.activeworksheet.Cells.set__Default(firstRow + accountOffset + 1, firstColumn,
-                    ("=" + nameAddress));
+                    "=" + nameAddress);
                 foreach (string period in periods)
                 {
                     // Periods without a previous period in the header leave their output cell
@@ -576,7 +576,7 @@ namespace Data_Arranger
                         // previous in column C gives "=D5/C5-1", shown as a percentage.
                         this.activeworksheet.Cells.set__Default(firstRow + accountOffset + 1,
                             firstColumn + periodIndex + 1,
-                            ("=" + currentAddress + "/" + previousAddress + "-1"));                        
+                            "=" + currentAddress + "/" + previousAddress + "-1");                        
                         
                         this.activeworksheet.Cells.get__Default(firstRow + accountOffset + 1,
                             firstColumn + periodIndex + 1).NumberFormat = "0.00%";
@@ -628,7 +628,7 @@ namespace Data_Arranger
             {
                 headerAddress = this.GetCellAddress(selection.Row, selection.Column + outputColumn);
                 this.activeworksheet.Cells.set__Default(firstRow, firstColumn + outputColumn, 
-                    ("=" + headerAddress));
+                    "=" + headerAddress);
                 ++outputColumn;
             }
             int accountOffset = 0;
@@ -642,7 +642,7 @@ namespace Data_Arranger
                 int accountRow = this.accountsIndex[position].Value;
                 string nameAddress = this.GetCellAddress(accountRow, nameColumn);
                 this.activeworksheet.Cells.set__Default(firstRow + accountOffset + 1, 
-                    firstColumn, ("=" + nameAddress));
+                    firstColumn, "=" + nameAddress);
                 foreach (string period in periods)
                 {
                     // Periods whose parallel period is missing from the header are left blank for
@@ -669,7 +669,7 @@ namespace Data_Arranger
                         // column D gives "=H8/D8-1".
                         this.activeworksheet.Cells.set__Default(firstRow + accountOffset + 1, 
                             firstColumn + periodIndex + 1,
-                            ("=" + currentAddress + "/" + parallelAddress + "-1"));
+                            "=" + currentAddress + "/" + parallelAddress + "-1");
                         this.activeworksheet.Cells.get__Default(firstRow + accountOffset + 1, 
                             firstColumn + periodIndex + 1).NumberFormat = "0.00%";
                     }
@@ -711,7 +711,7 @@ namespace Data_Arranger
                     // Pair labels are plain text joined by a hyphen, written right of the title
                     // cell in pair order.
                     this.activeworksheet.Cells.set__Default(firstRow, col, 
-                        (startPeriods[periodIndex] + "-" + endPeriod));
+                        startPeriods[periodIndex] + "-" + endPeriod);
                     ++periodIndex;
                     ++col;
                 }
@@ -727,7 +727,7 @@ namespace Data_Arranger
                     int accountRow = this.accountsIndex[position].Value;
                     string nameAddress = this.GetCellAddress(accountRow, selection.Column);
                     this.activeworksheet.Cells.set__Default(firstRow + accountOffset, 
-                        firstColumn, ("=" + nameAddress));
+                        firstColumn, "=" + nameAddress);
                     for (int pairIndex = 0; pairIndex < this.toFromPeriods.Rows.Count; ++pairIndex)
                     {
                         int column = selection.Column + 1;
@@ -831,7 +831,7 @@ namespace Data_Arranger
                         // Example with Balance Sheet, account row 5, start in column D and end in
                         // column F: "=((F5/(D5))-1)/2.5".
                         this.activeworksheet.Cells.set__Default(firstRow + accountOffset, firstColumn + pairIndex + 1, 
-                            ("=((" + endAddress + endAnnualize + "/(" + startAddress + startAnnualize + "))-1)/" + duration.ToString()));
+                            "=((" + endAddress + endAnnualize + "/(" + startAddress + startAnnualize + "))-1)/" + duration.ToString());
                         this.activeworksheet.Cells.get__Default(firstRow + accountOffset, firstColumn + pairIndex + 1).NumberFormat = "0.00%";
                     }
                     ++accountOffset;
@@ -865,7 +865,7 @@ namespace Data_Arranger
                 foreach (string endPeriod in endPeriods)
                 {
                     this.activeworksheet.Cells.set__Default(firstRow, col, 
-                        (startPeriods[periodIndex] + "-" + endPeriod));
+                        startPeriods[periodIndex] + "-" + endPeriod);
                     ++periodIndex;
                     ++col;
                 }
@@ -975,7 +975,7 @@ namespace Data_Arranger
                         // 2.5: "=(F5/(D5))^(1/2.5)-1".
                         this.activeworksheet.Cells.set__Default(firstRow + accountOffset,
                             firstColumn + pairIndex + 1,
-                            ("=(" + endAddress + endAnnualize + "/(" + startAddress + startAnnualize + "))^(1/" + duration.ToString() + ")-1"));
+                            "=(" + endAddress + endAnnualize + "/(" + startAddress + startAnnualize + "))^(1/" + duration.ToString() + ")-1");
                         this.activeworksheet.Cells.get__Default(firstRow + accountOffset,
                             firstColumn + pairIndex + 1).NumberFormat = "0.00%";
                     }
